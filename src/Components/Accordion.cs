@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Cyvavio.Model;
 using Cyvavio.Util;
-using Cyvavio.Logic.Bll;
 using Cyvavio.Pages;
 
 namespace Cyvavio.Components

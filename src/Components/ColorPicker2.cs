@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Windows.Shapes;
 using Cyvavio.Model;
 using Cyvavio.Util;
-using Cyvavio.Logic.Bll;
 using Cyvavio.Pages;
 
 namespace Cyvavio.Components

@@ -11,7 +11,6 @@ using Cyvavio.Service;
 using Cyvavio.Service.MCGame;
 using Cyvavio.Service.MSGame;
 using System.Windows.Shapes;
-using Cyvavio.View.Content;
 using Cyvavio.Converters;
 using Cyvavio.Model.Content;
 using Cyvavio.MapEngine;

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using Cyvavio.Service;
+
+namespace Cyvavio.Model
+{
+	/// <summary>
+	/// A country of the loaded game, built from the server's CountryData. Its cities and its
+	/// outlines are added while the game loads.
+	/// </summary>
+	public class Country
+	{
+		#region Initialization (1)
+
+		public Country(CountryData data)
+		{
+			Data = data;
+			Id = data.Id;
+			Name = data.Name;
+			IsEnabled = data.IsEnabled;
+			IsHidden = data.IsHidden;
+			Cities = new List<City>();
+			CountryPath = new CountryPath();
+		}
+
+		#endregion
+
+		#region Properties (7)
+
+		public CountryData Data { get; private set; }
+
+		public int Id { get; private set; }
+
+		public string Name { get; set; }
+
+		public bool IsEnabled { get; set; }
+
+		public bool IsHidden { get; set; }
+
+		public List<City> Cities { get; private set; }
+
+		public CountryPath CountryPath { get; private set; }
+
+		#endregion
+	}
+}
