@@ -101,7 +101,7 @@ namespace Cyvavio.Components
 				// Populate
 				txtInfo.Visibility = Visibility.Collapsed;
 
-				// Non-staff viewers of an incognito user get a placeholder with only Id and Name,
+				// Non-staff viewers of an incognito user get a placeholder with only Id, Name and the incognito flag,
 				// Elo 1000 and coalition "Incognito". No avatar is loaded and no further info is
 				// requested.
 				if (user.IsIncognito &&
@@ -121,7 +121,8 @@ namespace Cyvavio.Components
 						new UserInfo () 
 						{ 
 							Id = user.Id,
-							Name = user.Name 
+							Name = user.Name,
+							IsIncognito = true
 						};
 
 					CurrentUserAdditional = 

@@ -25,6 +25,7 @@ namespace GameServer
 
 		private readonly object sync = new object();
 		private readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
+		private readonly Queue<KeyValuePair<Session, Response>> heldAnswers = new Queue<KeyValuePair<Session, Response>>();
 		private ContentHost content;
 
 		#endregion
@@ -60,6 +61,11 @@ namespace GameServer
 		{
 			get { return ServiceAddress != null; }
 		}
+
+		/// <summary>
+		/// While true, answers wait (as on a slow network) until ReleaseAnswers sends them.
+		/// </summary>
+		public bool HoldAnswers { get; set; }
 
 		#endregion
 
@@ -103,6 +109,7 @@ namespace GameServer
 			lock (sync)
 			{
 				sessions.Clear();
+				heldAnswers.Clear();
 			}
 			ServiceAddress = null;
 			ContentAddress = null;
@@ -124,6 +131,34 @@ namespace GameServer
 				if (account == null)
 					throw new ArgumentException("No account named " + login, "login");
 				account.ProtoCoins += coins;
+			}
+		}
+
+		/// <summary>
+		/// Sends the held answers in the order they were made; a client that has gone meanwhile
+		/// gets none.
+		/// </summary>
+		public void ReleaseAnswers()
+		{
+			while (true)
+			{
+				KeyValuePair<Session, Response> held;
+				lock (sync)
+				{
+					if (heldAnswers.Count == 0)
+						return;
+					held = heldAnswers.Dequeue();
+				}
+
+				try
+				{
+					held.Key.Callback.SendToClient(held.Value);
+				}
+				catch (CommunicationException)
+				{
+					// The client's channel has closed: its answer has nowhere to go.
+					continue;
+				}
 			}
 		}
 
@@ -150,6 +185,11 @@ namespace GameServer
 					sessions.Add(session.Id, session);
 				}
 				answer = Handle(session, msg);
+				if (answer != null && HoldAnswers)
+				{
+					heldAnswers.Enqueue(new KeyValuePair<Session, Response>(session, answer));
+					answer = null;
+				}
 			}
 
 			// Outside the lock: the client may send again while it handles the answer.

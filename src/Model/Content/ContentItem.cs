@@ -9,11 +9,14 @@ namespace Cyvavio.Model.Content
 	/// </summary>
 	public class ContentItem
 	{
-		#region Fields (1)
+		#region Fields (2)
 
 		// The downloaded bytes, kept so the streams can be handed out again when the same content
 		// is asked for a second time (readers close the streams they read).
 		internal readonly Dictionary<string, byte[]> Data = new Dictionary<string, byte[]>();
+
+		// The address each file is (or was) fetched from.
+		internal readonly Dictionary<string, string> Addresses = new Dictionary<string, string>();
 
 		#endregion
 
@@ -35,7 +38,8 @@ namespace Cyvavio.Model.Content
 		public string Name { get; private set; }
 
 		/// <summary>
-		/// The address the files are fetched from; each file's address is this plus its name.
+		/// The address the files are fetched from; each file's address is this plus its name (and,
+		/// for map outlines, their version).
 		/// </summary>
 		public string Url { get; private set; }
 

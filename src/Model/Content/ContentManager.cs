@@ -67,7 +67,7 @@ namespace Cyvavio.Model.Content
 
 		#endregion
 
-		#region Methods (5)
+		#region Methods (6)
 
 		/// <summary>
 		/// Fetches the given files of the content named after a ContentName. Content that was
@@ -79,18 +79,21 @@ namespace Cyvavio.Model.Content
 		{
 			ContentName contentName = (ContentName)Enum.Parse(typeof(ContentName), name);
 			string url = getContentUrl(contentName);
+			Dictionary<string, string> addresses = files.ToDictionary(f => f, f => getFileAddress(contentName, url, f));
 			ContentItem item;
 
 			lock (sync)
 			{
 				if (!reload && items.TryGetValue(name, out item) && item.Status == ContentStatus.Loaded &&
-					item.Url == url && files.All(f => item.Data.ContainsKey(f)))
+					files.All(f => item.Data.ContainsKey(f) && item.Addresses[f] == addresses[f]))
 				{
 					item.RenewFiles();
 				}
 				else
 				{
 					item = new ContentItem(name, url, files);
+					foreach (KeyValuePair<string, string> address in addresses)
+						item.Addresses[address.Key] = address.Value;
 					item.Status = files.Length == 0 ? ContentStatus.Loaded : ContentStatus.Loading;
 					items[name] = item;
 				}
@@ -133,7 +136,7 @@ namespace Cyvavio.Model.Content
 					client.Dispose();
 					SmartDispatcher.BeginInvoke(() => fileDownloaded(item, fileName, data, error));
 				};
-				client.OpenReadAsync(new Uri(url + fileName, UriKind.Absolute));
+				client.OpenReadAsync(new Uri(addresses[fileName], UriKind.Absolute));
 			}
 		}
 
@@ -185,6 +188,22 @@ namespace Cyvavio.Model.Content
 
 			if (ContentLoaded != null)
 				ContentLoaded(item.Name);
+		}
+
+		/// <summary>
+		/// A map's outline files carry their version (from the game's content versions, 0 when
+		/// there is none), as the background images do, so a new version is fetched anew.
+		/// </summary>
+		private static string getFileAddress(ContentName contentName, string url, string fileName)
+		{
+			if (contentName != ContentName.Map && contentName != ContentName.FlatMap)
+				return url + fileName;
+
+			int version = 0;
+			if (model.GameModule.ContentVersions != null)
+				model.GameModule.ContentVersions.TryGetValue(fileName, out version);
+
+			return string.Format("{0}{1}?version={2}", url, fileName, version);
 		}
 
 		/// <summary>

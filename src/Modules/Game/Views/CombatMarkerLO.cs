@@ -87,11 +87,6 @@ namespace Cyvavio.Modules.Game.Views
 			set { ArmySize = ((CombatMarkerLO)Copy).ArmySize = value; }
 		}
 
-		public string ArmySizeText
-		{
-			get { return txtArmySize.Text; }
-		}
-
 		#endregion
 
 		#region Methods (1)

@@ -37,7 +37,7 @@ namespace Cyvavio.Modules.Game.Views
 
 		#endregion
 
-		#region Properties (8)
+		#region Properties (6)
 
 		private Point PointA
 		{
@@ -57,12 +57,6 @@ namespace Cyvavio.Modules.Game.Views
 			set { line.Stroke = value; }
 		}
 
-		private double StrokeThickness
-		{
-			get { return line.StrokeThickness; }
-			set { line.StrokeThickness = value; }
-		}
-
 		public Point BothPointA
 		{
 			get { return PointA; }
@@ -79,12 +73,6 @@ namespace Cyvavio.Modules.Game.Views
 		{
 			get { return Stroke; }
 			set { Stroke = ((LineLO)Copy).Stroke = value; }
-		}
-
-		public double BothStrokeThickness
-		{
-			get { return StrokeThickness; }
-			set { StrokeThickness = ((LineLO)Copy).StrokeThickness = value; }
 		}
 
 		#endregion

@@ -39,19 +39,11 @@ namespace Cyvavio.Modules.Game.Views
 
 		#endregion
 
-		#region Properties (2)
+		#region Properties (1)
 
 		public IMiniMap MiniMap
 		{
 			get { return miniMap; }
-		}
-
-		/// <summary>
-		/// Holds the map; the items lie above it.
-		/// </summary>
-		public Grid MapContainer
-		{
-			get { return mapContainer; }
 		}
 
 		#endregion
