@@ -63,7 +63,7 @@ namespace Host
 			{
 				line += " (collapsed)";
 			}
-			string text = element is TextBlock ? ((TextBlock)element).Text : element is TextBox ? ((TextBox)element).Text : null;
+			string text = element is TextBlock ? ((TextBlock)element).Text : element is TextBox ? ((TextBox)element).Text : element is ContentControl ? ((ContentControl)element).Content as string : null;
 			if (!string.IsNullOrEmpty(text))
 			{
 				line += " \"" + text + "\"";
