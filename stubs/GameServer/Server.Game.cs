@@ -43,7 +43,7 @@ namespace GameServer
 				if (!World.MapCategories.Any(c => c.Id == options.CategoryId))
 					return Failed("Unknown map category");
 				if (account.Position == AccountPosition.Normal && World.Maps.Any(m => m.CreatorId == account.Id))
-					return Failed("You need the Map Pack to own more than one map");
+					return Failed("You need the map pack to own more than one map");
 
 				map = World.CloneMap(source, options, account);
 			}
