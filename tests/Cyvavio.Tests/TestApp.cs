@@ -58,6 +58,12 @@ namespace Cyvavio.Tests
 			{
 				model.PreGameModule.Unload();
 			}
+			if (model.Root != null)
+			{
+				// The game's screens outlive the old root: the new root starts without them.
+				model.GameModule.LoadingScreen.Deinitialize();
+				model.Root.ScreenContainer.Children.Clear();
+			}
 			if (model.Proxy.Connection != null)
 			{
 				model.Proxy.Connection.Close(null);

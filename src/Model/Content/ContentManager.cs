@@ -67,7 +67,7 @@ namespace Cyvavio.Model.Content
 
 		#endregion
 
-		#region Methods (6)
+		#region Methods (7)
 
 		/// <summary>
 		/// Fetches the given files of the content named after a ContentName. Content that was
@@ -138,6 +138,15 @@ namespace Cyvavio.Model.Content
 				};
 				client.OpenReadAsync(new Uri(addresses[fileName], UriKind.Absolute));
 			}
+		}
+
+		/// <summary>
+		/// Drops every ContentLoaded handler, so a game unloaded while its content loads does not
+		/// build its map when the content arrives.
+		/// </summary>
+		public void ClearContentLoaded()
+		{
+			ContentLoaded = null;
 		}
 
 		private void fileDownloaded(ContentItem item, string fileName, byte[] data, Exception error)

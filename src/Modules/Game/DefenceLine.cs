@@ -81,6 +81,7 @@ namespace Cyvavio.Modules.Game
                         LO = new LineLO();
                         LO.BothId = troopA.Id;
                         LO.BothStroke = new SolidColorBrush(Owner.Color);
+                        Redraw();
 
                         model.GameModule.Map.Layers[9].AddLayerObject(LO);
                     }

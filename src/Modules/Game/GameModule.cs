@@ -139,9 +139,11 @@ namespace Cyvavio.Modules.Game
 
 			loader.GameLoaded -= loader_GameLoaded;
 
-			// A game still loading has no map to clear yet.
+			// A game still loading has no map to clear yet, and its loader must not build one later.
 			if (loader.GameIsLoaded)
 				loader.Unload();
+			else
+				model.ContentManager.ClearContentLoaded();
 			loader = null;
 
 			MapScreen.Hide();
