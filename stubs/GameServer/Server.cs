@@ -183,6 +183,10 @@ namespace GameServer
 				{
 					session = new Session(context.SessionId, context.GetCallbackChannel<DuplexServiceCallback>());
 					sessions.Add(session.Id, session);
+					string id = session.Id;
+					EventHandler gone = (sender, e) => { lock (sync) { sessions.Remove(id); } };
+					context.Channel.Closed += gone;
+					context.Channel.Faulted += gone;
 				}
 				answer = Handle(session, msg);
 				if (answer != null && HoldAnswers)

@@ -252,6 +252,8 @@ namespace Cyvavio.Tests
 
 				card = ShowCard(4, "Sentinel");
 				Assert.Equal(new[] { "Blue Fox", "AFK" }, new[] { Find<TextBlock>(card, "txtCln").Text, Find<TextBlock>(card, "txtInfo").Text });
+				veteran.Close(null);
+				Assert.Equal(Visibility.Collapsed, Find<TextBlock>(ShowCard(5, "Veteran"), "txtInfo").Visibility);
 				card = ShowCard(8, "Newbie");
 				Assert.Equal(new[] { "rankEloDetails", "btnRemoveEnemy", "btnIgnore", "btnDonateRep" }, Shown(card));
 			}

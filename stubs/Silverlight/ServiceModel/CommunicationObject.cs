@@ -23,6 +23,8 @@ namespace System.ServiceModel
 
 		event EventHandler Faulted;
 
+		event EventHandler Closed;
+
 		IAsyncResult BeginOpen(AsyncCallback callback, object state);
 
 		void EndOpen(IAsyncResult result);

@@ -61,6 +61,8 @@ namespace System.ServiceModel
 
 		public event EventHandler Faulted;
 
+		public event EventHandler Closed;
+
 		internal string SessionId { get; private set; }
 
 		internal void Initialize(Type contract, InstanceContext callbackInstance, Uri address)
@@ -104,6 +106,8 @@ namespace System.ServiceModel
 		{
 			ServiceHostRegistry.Detach(address, this);
 			State = CommunicationState.Closed;
+			if (Closed != null)
+				Closed(this, EventArgs.Empty);
 			return CompletedResult.Complete(callback, state, null, null);
 		}
 

@@ -33,6 +33,14 @@ namespace System.ServiceModel
 			get { return channel.SessionId; }
 		}
 
+		/// <summary>
+		/// The client's channel; its Closed and Faulted events tell the service the client has gone.
+		/// </summary>
+		public ICommunicationObject Channel
+		{
+			get { return channel; }
+		}
+
 		public T GetCallbackChannel<T>()
 		{
 			return channel.GetCallbackChannel<T>();
