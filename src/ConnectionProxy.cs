@@ -63,9 +63,6 @@ namespace Cyvavio
 		/// </summary>
 		public int SendEchoMessage(EchoDuplexMessage msg, Action<Response> callback)
 		{
-			if (connection == null)
-				throw new InvalidOperationException("Not connected to the server.");
-
 			int state;
 			lock (pendingResponses)
 			{

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Cyvavio.Service;
@@ -89,11 +88,7 @@ namespace Cyvavio
 		/// </summary>
 		public static string GetContentUrlString(ContentName name, params object[] args)
 		{
-			string pattern;
-			if (!contentPatterns.TryGetValue(name, out pattern))
-				throw new ArgumentException("No content address for " + name, "name");
-
-			return ContentAddress + string.Format(CultureInfo.InvariantCulture, pattern, args ?? new object[0]);
+			return ContentAddress + string.Format(CultureInfo.InvariantCulture, contentPatterns[name], args);
 		}
 
 		#endregion

@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using System.Windows.Media;
 
@@ -22,10 +21,6 @@ namespace Cyvavio
 				if (useAlpha)
 					a = ParseByte(digits, 0);
 				digits = digits.Substring(2);
-			}
-			else if (digits.Length != 6)
-			{
-				throw new FormatException("Not a hex colour: " + hex);
 			}
 
 			return Color.FromArgb(a, ParseByte(digits, 0), ParseByte(digits, 2), ParseByte(digits, 4));

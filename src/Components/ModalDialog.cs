@@ -34,8 +34,6 @@ namespace Cyvavio.Components
 
 		public string Message { get; private set; }
 
-		public DialogButtons Buttons { get; private set; }
-
 		/// <summary>
 		/// "OK" or "Yes": closes with true.
 		/// </summary>
@@ -55,7 +53,6 @@ namespace Cyvavio.Components
 		public ModalDialog(string message, DialogButtons buttons, Action<bool> callback = null)
 		{
 			Message = message;
-			Buttons = buttons;
 			this.callback = callback;
 
 			TextBlock text = new TextBlock();

@@ -44,10 +44,6 @@ namespace Cyvavio.MapEngine
 			get { return 1; }
 		}
 
-		public FlatMap()
-		{
-		}
-
 		/// <summary>
 		/// Builds the surface (a new one each time) and marks the map loaded.
 		/// </summary>

@@ -63,14 +63,6 @@ namespace Cyvavio.MapEngine
 			get { return visible; }
 		}
 
-		/// <summary>
-		/// True while a caller has forced the layer's state.
-		/// </summary>
-		public bool Forced
-		{
-			get { return forced; }
-		}
-
 		public double Opacity
 		{
 			get { return opacity; }

@@ -29,10 +29,6 @@ namespace Cyvavio.MapEngine
 			get { return Layer != null ? Layer.Map : null; }
 		}
 
-		public LayerEvents()
-		{
-		}
-
 		#region Handlers
 
 		public virtual void MouseLeftButtonDown(LayerObject obj)

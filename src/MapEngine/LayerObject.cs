@@ -23,9 +23,6 @@ namespace Cyvavio.MapEngine
 
 		#region Properties
 
-		public bool IsCopy
-		{ get; private set; }
-
 		/// <summary>
 		/// The copy made by Clone(); null for a copy.
 		/// </summary>
@@ -69,17 +66,6 @@ namespace Cyvavio.MapEngine
 			}
 		}
 
-		public double BothOpacity
-		{
-			get { return Opacity; }
-			set
-			{
-				Opacity = value;
-				if (Copy != null)
-					Copy.Opacity = value;
-			}
-		}
-
 		/// <summary>
 		/// Top-left corner in map coordinates (Canvas.Left/Top).
 		/// </summary>
@@ -104,7 +90,6 @@ namespace Cyvavio.MapEngine
 
 		protected LayerObject(bool isCopy)
 		{
-			IsCopy = isCopy;
 			Original = this;
 
 			if (!isCopy)

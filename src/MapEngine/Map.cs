@@ -32,10 +32,6 @@ namespace Cyvavio.MapEngine
 			get { return 2; }
 		}
 
-		public Map()
-		{
-		}
-
 		/// <summary>
 		/// Creates the six parts: T1, T2 and T3 for the three thirds, twice. Parts made before are
 		/// dropped.

@@ -56,7 +56,7 @@ namespace Cyvavio.MapEngine
 		private double mapHeight = 1;
 		private double scale = 1;
 		private double maxScale = 1;
-		private double minScale = 0.05;
+		private const double minScale = 0.05;
 		private Point position;
 		private double tilesVisibilityLevel;
 
@@ -258,7 +258,7 @@ namespace Cyvavio.MapEngine
 		}
 
 		/// <summary>
-		/// The smallest scale: the given minimum, or more where the screen needs it (a map that wraps
+		/// The smallest scale: minScale, or more where the screen needs it (a map that wraps
 		/// around always fills the screen; a flat map may shrink until all of it shows); never
 		/// more than MaxScale.
 		/// </summary>
@@ -279,7 +279,6 @@ namespace Cyvavio.MapEngine
 
 				return Math.Min(maxScale, Math.Max(minScale, fit));
 			}
-			set { minScale = value; }
 		}
 
 		/// <summary>

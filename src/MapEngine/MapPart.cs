@@ -19,14 +19,6 @@ namespace Cyvavio.MapEngine
 		public int Index
 		{ get; internal set; }
 
-		/// <summary>
-		/// The third of the map the part shows, 0 to 2.
-		/// </summary>
-		public int Third
-		{
-			get { return Index % 3; }
-		}
-
 		public Canvas TilesContainer
 		{
 			get
@@ -45,10 +37,6 @@ namespace Cyvavio.MapEngine
 
 				return tilesContainer;
 			}
-		}
-
-		public MapPart()
-		{
 		}
 	}
 }

@@ -54,11 +54,6 @@ namespace Cyvavio.MapEngine
 		public Rect VisibleArea
 		{ get; private set; }
 
-		public IMap Map
-		{
-			get { return map; }
-		}
-
 		#endregion
 
 		#region Initialization

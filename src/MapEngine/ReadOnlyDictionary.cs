@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -8,19 +7,14 @@ namespace Cyvavio.MapEngine
 	/// A read-only view over a dictionary: it shows every change its owner makes, and offers no
 	/// way to make one.
 	/// </summary>
-	public class ReadOnlyDictionary<TKey, TValue> : IReadOnlyDictionary<TKey, TValue>
+	public class ReadOnlyDictionary<TKey, TValue> : IEnumerable<KeyValuePair<TKey, TValue>>
 	{
 		private readonly IDictionary<TKey, TValue> dictionary;
 
 		public ReadOnlyDictionary(IDictionary<TKey, TValue> dictionary)
 		{
-			if (dictionary == null)
-				throw new ArgumentNullException("dictionary");
-
 			this.dictionary = dictionary;
 		}
-
-		#region IReadOnlyDictionary
 
 		public TValue this[TKey key]
 		{
@@ -42,16 +36,6 @@ namespace Cyvavio.MapEngine
 			get { return dictionary.Count; }
 		}
 
-		public bool ContainsKey(TKey key)
-		{
-			return dictionary.ContainsKey(key);
-		}
-
-		public bool TryGetValue(TKey key, out TValue value)
-		{
-			return dictionary.TryGetValue(key, out value);
-		}
-
 		public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator()
 		{
 			return dictionary.GetEnumerator();
@@ -61,7 +45,5 @@ namespace Cyvavio.MapEngine
 		{
 			return GetEnumerator();
 		}
-
-		#endregion
 	}
 }

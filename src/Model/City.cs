@@ -22,7 +22,6 @@ namespace Cyvavio.Model
 
 		public City(CityData data)
 		{
-			Data = data;
 			Id = data.Id;
 			Name = data.Name;
 			Position = new Point(data.PositionX, data.PositionY);
@@ -45,9 +44,7 @@ namespace Cyvavio.Model
 
 		#endregion
 
-		#region Properties (6)
-
-		public CityData Data { get; private set; }
+		#region Properties (5)
 
 		public int Id { get; private set; }
 

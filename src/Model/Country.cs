@@ -13,9 +13,7 @@ namespace Cyvavio.Model
 
 		public Country(CountryData data)
 		{
-			Data = data;
 			Id = data.Id;
-			Name = data.Name;
 			IsEnabled = data.IsEnabled;
 			IsHidden = data.IsHidden;
 			Cities = new List<City>();
@@ -24,13 +22,9 @@ namespace Cyvavio.Model
 
 		#endregion
 
-		#region Properties (7)
-
-		public CountryData Data { get; private set; }
+		#region Properties (5)
 
 		public int Id { get; private set; }
-
-		public string Name { get; set; }
 
 		public bool IsEnabled { get; set; }
 

@@ -1,5 +1,3 @@
-using System;
-
 namespace Cyvavio.Model
 {
 	/// <summary>
@@ -7,22 +5,21 @@ namespace Cyvavio.Model
 	/// </summary>
 	public class UserSettings
 	{
-		#region Fields
+		#region Ctor
 
-		private int musicVolume = 5;
+		public UserSettings()
+		{
+			MusicVolume = 5;
+		}
 
 		#endregion
 
 		#region Properties
 
 		/// <summary>
-		/// Music volume from 0 (off) to 10 (full); values outside are clamped.
+		/// Music volume from 0 (off) to 10 (full).
 		/// </summary>
-		public int MusicVolume
-		{
-			get { return musicVolume; }
-			set { musicVolume = Math.Max(0, Math.Min(10, value)); }
-		}
+		public int MusicVolume { get; set; }
 
 		#endregion
 	}

@@ -64,9 +64,6 @@ namespace Cyvavio.Service
 		/// </summary>
 		public void Open()
 		{
-			if (channel != null)
-				throw new InvalidOperationException("The connection is already open.");
-
 			DuplexChannelFactory<DuplexService> factory = new DuplexChannelFactory<DuplexService>(
 				new InstanceContext(new Callback(this)),
 				new PollingDuplexHttpBinding(),

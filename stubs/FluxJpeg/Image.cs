@@ -1,8 +1,6 @@
 // Replacement for FluxJpeg.Core (outside JPEG library): an image held as one byte plane per colour channel,
 // indexed raster[channel][x, y].
 
-using System;
-
 namespace FluxJpeg.Core
 {
 	public class Image
@@ -18,9 +16,6 @@ namespace FluxJpeg.Core
 
 		public Image(ColorModel colorModel, byte[][,] raster)
 		{
-			if (raster == null || raster.Length != ChannelCount(colorModel.colorspace))
-				throw new ArgumentException("The raster must have one plane per channel of the colour space.", "raster");
-
 			this.colorModel = colorModel;
 			this.raster = raster;
 		}
@@ -44,18 +39,12 @@ namespace FluxJpeg.Core
 			get { return raster; }
 		}
 
-		internal ColorSpace ColorSpace
-		{
-			get { return colorModel.colorspace; }
-		}
-
 		#endregion
 
 		#region Public
 
 		/// <summary>
-		/// Converts the raster to the given colour space: a gray plane is copied to red, green and blue; red,
-		/// green and blue are weighted into one gray plane (ITU-R BT.601).
+		/// Converts a gray raster to RGB: the gray plane is copied to red, green and blue.
 		/// </summary>
 		public Image ChangeColorSpace(ColorSpace colorSpace)
 		{
@@ -72,18 +61,10 @@ namespace FluxJpeg.Core
 			{
 				for (int x = 0; x < w; x++)
 				{
-					if (colorSpace == ColorSpace.RGB)
-					{
-						byte g = raster[0][x, y];
-						result[0][x, y] = g;
-						result[1][x, y] = g;
-						result[2][x, y] = g;
-					}
-					else
-					{
-						double g = 0.299 * raster[0][x, y] + 0.587 * raster[1][x, y] + 0.114 * raster[2][x, y];
-						result[0][x, y] = (byte)Math.Round(g);
-					}
+					byte g = raster[0][x, y];
+					result[0][x, y] = g;
+					result[1][x, y] = g;
+					result[2][x, y] = g;
 				}
 			}
 

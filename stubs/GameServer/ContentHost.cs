@@ -62,7 +62,7 @@ namespace GameServer
 		private void answer(HttpListenerContext context)
 		{
 			HttpListenerResponse response = context.Response;
-			string file = context.Request.HttpMethod == "GET" ? findFile(context.Request.Url.AbsolutePath) : null;
+			string file = findFile(context.Request.Url.AbsolutePath);
 
 			if (file == null)
 			{
@@ -73,7 +73,6 @@ namespace GameServer
 
 			byte[] data = File.ReadAllBytes(file);
 			response.StatusCode = 200;
-			response.ContentType = contentType(file);
 			response.Close(data, false);
 		}
 
@@ -82,9 +81,6 @@ namespace GameServer
 		/// </summary>
 		private string findFile(string requestPath)
 		{
-			if (!requestPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
-				return null;
-
 			string[] parts = Uri.UnescapeDataString(requestPath.Substring(basePath.Length)).Split('/');
 
 			int mapId;
@@ -96,26 +92,8 @@ namespace GameServer
 				parts[1] = contentMapId.ToString();
 			}
 
-			string root = Path.GetFullPath(server.ContentFolder);
-			string path = Path.GetFullPath(Path.Combine(root, Path.Combine(parts)));
-			if (!path.StartsWith(root + Path.DirectorySeparatorChar, StringComparison.Ordinal) || !File.Exists(path))
-				return null;
-			return path;
-		}
-
-		private static string contentType(string file)
-		{
-			switch (Path.GetExtension(file).ToLowerInvariant())
-			{
-				case ".xaml":
-					return "application/xaml+xml";
-				case ".mp3":
-					return "audio/mpeg";
-				case ".jpg":
-					return "image/jpeg";
-				default:
-					return "application/octet-stream";
-			}
+			string path = Path.Combine(server.ContentFolder, Path.Combine(parts));
+			return File.Exists(path) ? path : null;
 		}
 	}
 }

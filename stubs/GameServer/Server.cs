@@ -48,10 +48,10 @@ namespace GameServer
 		public World World { get; private set; }
 
 		/// <summary>
-		/// The folder whose files are served at the content address (default: Content/ beside the
-		/// server's assembly).
+		/// The folder whose files are served at the content address: Content/ beside the server's
+		/// assembly.
 		/// </summary>
-		public string ContentFolder { get; set; }
+		public string ContentFolder { get; private set; }
 
 		public string ServiceAddress { get; private set; }
 
@@ -77,19 +77,8 @@ namespace GameServer
 		/// </summary>
 		public void Start(string serviceAddress, string contentAddress)
 		{
-			if (IsRunning)
-				throw new InvalidOperationException("The server is already running.");
-
 			content = new ContentHost(this, contentAddress);
-			try
-			{
-				ServiceHostRegistry.Register(serviceAddress, this);
-			}
-			catch
-			{
-				content.Stop();
-				throw;
-			}
+			ServiceHostRegistry.Register(serviceAddress, this);
 
 			ServiceAddress = serviceAddress;
 			ContentAddress = contentAddress;
@@ -127,10 +116,7 @@ namespace GameServer
 		{
 			lock (sync)
 			{
-				UserAccount account = World.FindAccount(login);
-				if (account == null)
-					throw new ArgumentException("No account named " + login, "login");
-				account.ProtoCoins += coins;
+				World.FindAccount(login).ProtoCoins += coins;
 			}
 		}
 
@@ -172,8 +158,6 @@ namespace GameServer
 		public IAsyncResult BeginSendToService(DuplexMessage msg, AsyncCallback callback, object asyncState)
 		{
 			OperationContext context = OperationContext.Current;
-			if (context == null)
-				throw new InvalidOperationException("Messages reach the server through a channel only.");
 
 			Session session;
 			Response answer;

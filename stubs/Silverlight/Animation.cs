@@ -20,124 +20,14 @@ namespace System.Windows.Media.Animation
 		Active, Filling, Stopped
 	}
 
-	public enum EasingMode
-	{
-		EaseOut, EaseIn, EaseInOut
-	}
-
-	public partial struct KeyTime
-	{
-		public KeyTime(TimeSpan timeSpan) : this()
-		{
-			TimeSpan = timeSpan;
-		}
-
-		public TimeSpan TimeSpan { get; private set; }
-		public static KeyTime FromTimeSpan(TimeSpan timeSpan) { return new KeyTime(timeSpan); }
-		public static implicit operator KeyTime(TimeSpan timeSpan) { return new KeyTime(timeSpan); }
-		public override string ToString() { return TimeSpan.ToString(); }
-	}
-
-	public partial struct RepeatBehavior
-	{
-		private int kind; // 0 count, 1 duration, 2 forever
-		private double count;
-		private TimeSpan duration;
-
-		public RepeatBehavior(double count) : this()
-		{
-			this.count = count;
-		}
-
-		public RepeatBehavior(TimeSpan duration) : this()
-		{
-			kind = 1;
-			this.duration = duration;
-		}
-
-		public static RepeatBehavior Forever { get { return new RepeatBehavior { kind = 2 }; } }
-		public bool HasCount { get { return kind == 0; } }
-		public bool HasDuration { get { return kind == 1; } }
-		public double Count { get { return kind == 0 && count == 0 && duration == TimeSpan.Zero ? 1 : count; } }
-		public TimeSpan Duration { get { return duration; } }
-		internal bool IsForever { get { return kind == 2; } }
-		public override string ToString() { return kind == 2 ? "Forever" : kind == 1 ? duration.ToString() : Count.ToString(CultureInfo.InvariantCulture) + "x"; }
-	}
-
-	public partial interface IEasingFunction
-	{
-		double Ease(double normalizedTime);
-	}
-
-	public abstract partial class EasingFunctionBase : DependencyObject, IEasingFunction
-	{
-		public EasingMode EasingMode { get; set; } = EasingMode.EaseOut;
-
-		public double Ease(double normalizedTime)
-		{
-			switch (EasingMode)
-			{
-				case EasingMode.EaseIn:
-					return EaseInCore(normalizedTime);
-				case EasingMode.EaseOut:
-					return 1 - EaseInCore(1 - normalizedTime);
-				default:
-					return normalizedTime < 0.5 ? EaseInCore(normalizedTime * 2) / 2 : (1 - EaseInCore((1 - normalizedTime) * 2)) / 2 + 0.5;
-			}
-		}
-
-		protected abstract double EaseInCore(double normalizedTime);
-	}
-
-	public partial class QuadraticEase : EasingFunctionBase { protected override double EaseInCore(double t) { return t * t; } }
-	public partial class CubicEase : EasingFunctionBase { protected override double EaseInCore(double t) { return t * t * t; } }
-	public partial class QuarticEase : EasingFunctionBase { protected override double EaseInCore(double t) { return t * t * t * t; } }
-	public partial class QuinticEase : EasingFunctionBase { protected override double EaseInCore(double t) { return t * t * t * t * t; } }
-	public partial class SineEase : EasingFunctionBase { protected override double EaseInCore(double t) { return 1 - Math.Sin(Math.PI / 2 * (1 - t)); } }
-	public partial class CircleEase : EasingFunctionBase { protected override double EaseInCore(double t) { return 1 - Math.Sqrt(1 - t * t); } }
-
-	public partial class PowerEase : EasingFunctionBase
-	{
-		public double Power { get; set; } = 2;
-		protected override double EaseInCore(double t) { return Math.Pow(t, Power); }
-	}
-
-	public partial class ExponentialEase : EasingFunctionBase
-	{
-		public double Exponent { get; set; } = 2;
-		protected override double EaseInCore(double t) { return Exponent == 0 ? t : (Math.Exp(Exponent * t) - 1) / (Math.Exp(Exponent) - 1); }
-	}
-
-	public partial class BackEase : EasingFunctionBase
-	{
-		public double Amplitude { get; set; } = 1;
-		protected override double EaseInCore(double t) { return t * t * t - t * Amplitude * Math.Sin(Math.PI * t); }
-	}
-
-	public partial class ElasticEase : EasingFunctionBase
-	{
-		public int Oscillations { get; set; } = 3;
-		public double Springiness { get; set; } = 3;
-
-		protected override double EaseInCore(double t)
-		{
-			double e = Springiness == 0 ? t : (Math.Exp(Springiness * t) - 1) / (Math.Exp(Springiness) - 1);
-			return e * Math.Sin((2 * Math.PI * Oscillations + Math.PI / 2) * t);
-		}
-	}
-
 	public abstract partial class Timeline : DependencyObject
 	{
 		internal DependencyObject target;
-		internal string targetName;
 		internal PropertyPath targetProperty;
 
 		public bool AutoReverse { get; set; }
-		public TimeSpan? BeginTime { get; set; } = TimeSpan.Zero;
 		public Duration Duration { get; set; } = Duration.Automatic;
 		public FillBehavior FillBehavior { get; set; }
-		public RepeatBehavior RepeatBehavior { get; set; } = new RepeatBehavior(1);
-		public double SpeedRatio { get; set; } = 1;
 
 		public event EventHandler Completed;
 
@@ -156,70 +46,48 @@ namespace System.Windows.Media.Animation
 	{
 	}
 
-	/// <summary>Begin applies each animation's end value (To, From + By, or the last key frame; From when AutoReverse;
-	/// none when FillBehavior is Stop) to its target at once, then raises Completed, unless a timeline repeats Forever.</summary>
+	/// <summary>Begin applies each animation's end value (To, From + By; From when AutoReverse;
+	/// none when FillBehavior is Stop) to its target at once, then raises Completed.</summary>
 	[ContentProperty("Children")]
 	public sealed partial class Storyboard : Timeline
 	{
 		private ClockState state = ClockState.Stopped;
-		internal FrameworkElement owner;
 
 		public TimelineCollection Children { get; } = new TimelineCollection();
 
 		public static void SetTarget(Timeline timeline, DependencyObject target) { timeline.target = target; }
-		public static DependencyObject GetTarget(Timeline timeline) { return timeline.target; }
-		public static void SetTargetName(Timeline element, string name) { element.targetName = name; }
-		public static string GetTargetName(Timeline element) { return element.targetName; }
 		public static void SetTargetProperty(Timeline element, PropertyPath path) { element.targetProperty = path; }
-		public static PropertyPath GetTargetProperty(Timeline element) { return element.targetProperty; }
-
-		public ClockState GetCurrentState() { return state; }
 
 		public void Begin()
 		{
-			bool forever = false;
-			Apply(this, null, null, null, ref forever);
-			state = forever ? ClockState.Active : ClockState.Filling;
-			if (!forever)
-			{
-				foreach (Timeline t in Children.ToList())
-					t.RaiseCompleted();
-				RaiseCompleted();
-			}
+			Apply(this, null, null);
+			state = ClockState.Filling;
+			foreach (Timeline t in Children.ToList())
+				t.RaiseCompleted();
+			RaiseCompleted();
 		}
 
 		public void Stop() { state = ClockState.Stopped; }
 
-		private void Apply(Timeline t, DependencyObject target, string name, PropertyPath path, ref bool forever)
+		private void Apply(Timeline t, DependencyObject target, PropertyPath path)
 		{
 			target = t.target ?? target;
-			name = t.targetName ?? name;
 			path = t.targetProperty ?? path;
-			if (t.RepeatBehavior.IsForever)
-				forever = true;
 			Storyboard sb = t as Storyboard;
 			if (sb != null)
 			{
 				foreach (Timeline child in sb.Children.ToList())
-					Apply(child, target, name, path, ref forever);
+					Apply(child, target, path);
 				return;
 			}
 			if (t.FillBehavior == FillBehavior.Stop)
 				return;
-			if (target == null && name != null)
-				target = ResolveName(name);
 			if (target == null || path == null)
 				throw new InvalidOperationException("Cannot resolve the target of an animation.");
 			object current = PropertyPathWalker.Get(target, path.Path);
 			object end = t.EndValue(current);
 			if (end != null)
 				PropertyPathWalker.Set(target, path.Path, end);
-		}
-
-		private DependencyObject ResolveName(string name)
-		{
-			FrameworkElement scope = owner ?? (Application.Current != null ? Application.Current.RootVisual as FrameworkElement : null);
-			return scope != null ? scope.FindName(name) as DependencyObject : null;
 		}
 	}
 
@@ -338,7 +206,6 @@ namespace System.Windows.Media.Animation
 		public double? From { get; set; }
 		public double? To { get; set; }
 		public double? By { get; set; }
-		public IEasingFunction EasingFunction { get; set; }
 
 		internal override object EndValue(object current)
 		{
@@ -351,160 +218,4 @@ namespace System.Windows.Media.Animation
 			return null;
 		}
 	}
-
-	public sealed partial class ColorAnimation : Timeline
-	{
-		public Color? From { get; set; }
-		public Color? To { get; set; }
-		public Color? By { get; set; }
-		public IEasingFunction EasingFunction { get; set; }
-
-		internal override object EndValue(object current)
-		{
-			if (AutoReverse)
-				return From;
-			if (To.HasValue)
-				return To.Value;
-			if (By.HasValue)
-			{
-				Color a = From ?? (Color)current, b = By.Value;
-				return Color.FromArgb((byte)(a.A + b.A), (byte)(a.R + b.R), (byte)(a.G + b.G), (byte)(a.B + b.B));
-			}
-			return null;
-		}
-	}
-
-	public sealed partial class PointAnimation : Timeline
-	{
-		public Point? From { get; set; }
-		public Point? To { get; set; }
-		public Point? By { get; set; }
-		public IEasingFunction EasingFunction { get; set; }
-
-		internal override object EndValue(object current)
-		{
-			if (AutoReverse)
-				return From;
-			if (To.HasValue)
-				return To.Value;
-			if (By.HasValue)
-			{
-				Point a = From ?? (Point)current;
-				return new Point(a.X + By.Value.X, a.Y + By.Value.Y);
-			}
-			return null;
-		}
-	}
-
-	#region Key frames
-
-	public abstract partial class DoubleKeyFrame : DependencyObject
-	{
-		public KeyTime KeyTime { get; set; }
-		public double Value { get; set; }
-	}
-
-	public sealed partial class LinearDoubleKeyFrame : DoubleKeyFrame { }
-	public sealed partial class DiscreteDoubleKeyFrame : DoubleKeyFrame { }
-	public sealed partial class SplineDoubleKeyFrame : DoubleKeyFrame { }
-	public sealed partial class EasingDoubleKeyFrame : DoubleKeyFrame { public IEasingFunction EasingFunction { get; set; } }
-
-	public abstract partial class ColorKeyFrame : DependencyObject
-	{
-		public KeyTime KeyTime { get; set; }
-		public Color Value { get; set; }
-	}
-
-	public sealed partial class LinearColorKeyFrame : ColorKeyFrame { }
-	public sealed partial class DiscreteColorKeyFrame : ColorKeyFrame { }
-	public sealed partial class SplineColorKeyFrame : ColorKeyFrame { }
-	public sealed partial class EasingColorKeyFrame : ColorKeyFrame { public IEasingFunction EasingFunction { get; set; } }
-
-	public abstract partial class PointKeyFrame : DependencyObject
-	{
-		public KeyTime KeyTime { get; set; }
-		public Point Value { get; set; }
-	}
-
-	public sealed partial class LinearPointKeyFrame : PointKeyFrame { }
-	public sealed partial class DiscretePointKeyFrame : PointKeyFrame { }
-	public sealed partial class EasingPointKeyFrame : PointKeyFrame { public IEasingFunction EasingFunction { get; set; } }
-
-	public abstract partial class ObjectKeyFrame : DependencyObject
-	{
-		public KeyTime KeyTime { get; set; }
-		public object Value { get; set; }
-	}
-
-	public sealed partial class DiscreteObjectKeyFrame : ObjectKeyFrame { }
-
-	public sealed partial class DoubleKeyFrameCollection : PresentationFrameworkCollection<DoubleKeyFrame> { }
-	public sealed partial class ColorKeyFrameCollection : PresentationFrameworkCollection<ColorKeyFrame> { }
-	public sealed partial class PointKeyFrameCollection : PresentationFrameworkCollection<PointKeyFrame> { }
-	public sealed partial class ObjectKeyFrameCollection : PresentationFrameworkCollection<ObjectKeyFrame> { }
-
-	internal static class KeyFrameHelper
-	{
-		/// <summary>The frame with the latest KeyTime (the later one in the list on a tie), or null.</summary>
-		public static T Last<T>(IEnumerable<T> frames, Func<T, KeyTime> time) where T : class
-		{
-			T last = null;
-			foreach (T f in frames)
-			{
-				if (last == null || time(f).TimeSpan >= time(last).TimeSpan)
-					last = f;
-			}
-			return last;
-		}
-	}
-
-	[ContentProperty("KeyFrames")]
-	public sealed partial class DoubleAnimationUsingKeyFrames : Timeline
-	{
-		public DoubleKeyFrameCollection KeyFrames { get; } = new DoubleKeyFrameCollection();
-
-		internal override object EndValue(object current)
-		{
-			DoubleKeyFrame f = AutoReverse ? null : KeyFrameHelper.Last(KeyFrames, k => k.KeyTime);
-			return f != null ? (object)f.Value : null;
-		}
-	}
-
-	[ContentProperty("KeyFrames")]
-	public sealed partial class ColorAnimationUsingKeyFrames : Timeline
-	{
-		public ColorKeyFrameCollection KeyFrames { get; } = new ColorKeyFrameCollection();
-
-		internal override object EndValue(object current)
-		{
-			ColorKeyFrame f = AutoReverse ? null : KeyFrameHelper.Last(KeyFrames, k => k.KeyTime);
-			return f != null ? (object)f.Value : null;
-		}
-	}
-
-	[ContentProperty("KeyFrames")]
-	public sealed partial class PointAnimationUsingKeyFrames : Timeline
-	{
-		public PointKeyFrameCollection KeyFrames { get; } = new PointKeyFrameCollection();
-
-		internal override object EndValue(object current)
-		{
-			PointKeyFrame f = AutoReverse ? null : KeyFrameHelper.Last(KeyFrames, k => k.KeyTime);
-			return f != null ? (object)f.Value : null;
-		}
-	}
-
-	[ContentProperty("KeyFrames")]
-	public sealed partial class ObjectAnimationUsingKeyFrames : Timeline
-	{
-		public ObjectKeyFrameCollection KeyFrames { get; } = new ObjectKeyFrameCollection();
-
-		internal override object EndValue(object current)
-		{
-			ObjectKeyFrame f = AutoReverse ? null : KeyFrameHelper.Last(KeyFrames, k => k.KeyTime);
-			return f != null ? f.Value : null;
-		}
-	}
-
-	#endregion
 }

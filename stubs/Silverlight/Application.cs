@@ -199,12 +199,6 @@ namespace System.Windows
 	public partial class Window : DependencyObject
 	{
 		public WindowState WindowState { get; set; }
-		public string Title { get; set; }
-		public double Width { get; set; }
-		public double Height { get; set; }
-		public double Top { get; set; }
-		public double Left { get; set; }
-		public bool TopMost { get; set; }
 		public bool IsActive { get; private set; }
 
 		public bool Activate()
@@ -235,16 +229,13 @@ namespace System.Windows.Interop
 		}
 
 		public Content Content { get; private set; }
-		public bool IsLoaded { get { return true; } }
 		public IDictionary<string, string> InitParams { get; internal set; }
-		public Uri Source { get { return new Uri(Path.Combine(Application.SiteFolder, "ClientBin", app.GetType().Assembly.GetName().Name + ".xap")); } }
 	}
 
 	/// <summary>The plug-in's area: its size is the root visual's size (the host gives the root visual its size).</summary>
 	public sealed partial class Content
 	{
 		private readonly Application app;
-		private bool isFullScreen;
 
 		internal Content(Application app)
 		{
@@ -254,21 +245,7 @@ namespace System.Windows.Interop
 		public double ActualWidth { get { FrameworkElement fe = app.RootVisual as FrameworkElement; return fe != null ? fe.ActualWidth : 0; } }
 		public double ActualHeight { get { FrameworkElement fe = app.RootVisual as FrameworkElement; return fe != null ? fe.ActualHeight : 0; } }
 
-		public bool IsFullScreen
-		{
-			get { return isFullScreen; }
-			set
-			{
-				if (isFullScreen == value)
-					return;
-				isFullScreen = value;
-				if (FullScreenChanged != null)
-					FullScreenChanged(this, EventArgs.Empty);
-			}
-		}
-
 		public event EventHandler Resized;
-		public event EventHandler FullScreenChanged;
 
 		internal void RaiseResized()
 		{

@@ -1,7 +1,6 @@
 // Stand-in for the Silverlight runtime: the browser bridge (System.Windows.Browser); HtmlWindow records what it was asked to do.
 using System;
 using System.Collections.Generic;
-using System.Net;
 
 namespace System.Windows.Browser
 {
@@ -10,22 +9,15 @@ namespace System.Windows.Browser
 		private static readonly HtmlWindow window = new HtmlWindow();
 
 		public static HtmlWindow Window { get { return window; } }
-		public static bool IsEnabled { get { return true; } }
 	}
 
 	/// <summary>Navigate and Eval do nothing in a browser; stand-in only: Navigations and Evaluations list what they were given.</summary>
 	public sealed partial class HtmlWindow
 	{
 		private readonly List<KeyValuePair<Uri, string>> navigations = new List<KeyValuePair<Uri, string>>();
-		private readonly List<string> evaluations = new List<string>();
 
 		/// <summary>Stand-in only: each Navigate call's URI and target frame, in order.</summary>
 		public IList<KeyValuePair<Uri, string>> Navigations { get { return navigations; } }
-
-		/// <summary>Stand-in only: each Eval call's code, in order.</summary>
-		public IList<string> Evaluations { get { return evaluations; } }
-
-		public void Navigate(Uri navigateToUri) { Navigate(navigateToUri, "_self"); }
 		public HtmlWindow Navigate(Uri navigateToUri, string target) { return Navigate(navigateToUri, target, ""); }
 
 		public HtmlWindow Navigate(Uri navigateToUri, string target, string targetFeatures)
@@ -35,20 +27,17 @@ namespace System.Windows.Browser
 			return this;
 		}
 
-		/// <summary>Records the code; there is no script engine, so the result is null.</summary>
+		private readonly List<string> evaluations = new List<string>();
+
+		/// <summary>Stand-in only: each Eval call's code, in order.</summary>
+		public IList<string> Evaluations { get { return evaluations; } }
+
+		/// <summary>There is no script engine, so the result is null.</summary>
 		public object Eval(string code)
 		{
 			lock (evaluations)
 				evaluations.Add(code);
 			return null;
 		}
-	}
-
-	public static partial class HttpUtility
-	{
-		public static string UrlEncode(string url) { return WebUtility.UrlEncode(url); }
-		public static string UrlDecode(string url) { return WebUtility.UrlDecode(url); }
-		public static string HtmlEncode(string html) { return WebUtility.HtmlEncode(html); }
-		public static string HtmlDecode(string html) { return WebUtility.HtmlDecode(html); }
 	}
 }

@@ -2,9 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
-using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
@@ -14,11 +12,6 @@ namespace System.Windows.Controls
 	public enum Orientation
 	{
 		Vertical, Horizontal
-	}
-
-	public enum ScrollBarVisibility
-	{
-		Disabled, Auto, Hidden, Visible
 	}
 
 	public partial class Control : FrameworkElement
@@ -31,17 +24,6 @@ namespace System.Windows.Controls
 
 		public Brush Foreground { get; set; } = new SolidColorBrush(Colors.Black);
 		public Brush Background { get; set; }
-		public Brush BorderBrush { get; set; }
-		public Thickness BorderThickness { get; set; }
-		public Thickness Padding { get; set; }
-		public double FontSize { get; set; } = 11;
-		public FontFamily FontFamily { get; set; } = new FontFamily("Portable User Interface");
-		public FontWeight FontWeight { get; set; } = FontWeights.Normal;
-		public FontStyle FontStyle { get; set; }
-		public HorizontalAlignment HorizontalContentAlignment { get; set; } = HorizontalAlignment.Center;
-		public VerticalAlignment VerticalContentAlignment { get; set; } = VerticalAlignment.Center;
-		public bool IsTabStop { get; set; } = true;
-		public int TabIndex { get; set; } = int.MaxValue;
 
 		public bool IsEnabled
 		{
@@ -57,15 +39,6 @@ namespace System.Windows.Controls
 		}
 
 		public event DependencyPropertyChangedEventHandler IsEnabledChanged;
-
-		/// <summary>Gives the control the focus (raises LostFocus on the previous one and GotFocus here).</summary>
-		public bool Focus()
-		{
-			if (!IsEnabled || !IsTabStop || Visibility != Visibility.Visible)
-				return false;
-			FocusManager.SetFocused(this);
-			return true;
-		}
 	}
 
 	[ContentProperty("Content")]
@@ -169,24 +142,16 @@ namespace System.Windows.Controls
 	public partial class WrapPanel : Panel
 	{
 		public Orientation Orientation { get; set; } = Orientation.Horizontal;
-		public double ItemWidth { get; set; } = double.NaN;
-		public double ItemHeight { get; set; } = double.NaN;
 	}
 
 	public sealed partial class RowDefinition : DependencyObject
 	{
 		public GridLength Height { get; set; } = new GridLength(1, GridUnitType.Star);
-		public double MinHeight { get; set; }
-		public double MaxHeight { get; set; } = double.PositiveInfinity;
-		public double ActualHeight { get { return Height.IsAbsolute ? Height.Value : 0; } }
 	}
 
 	public sealed partial class ColumnDefinition : DependencyObject
 	{
 		public GridLength Width { get; set; } = new GridLength(1, GridUnitType.Star);
-		public double MinWidth { get; set; }
-		public double MaxWidth { get; set; } = double.PositiveInfinity;
-		public double ActualWidth { get { return Width.IsAbsolute ? Width.Value : 0; } }
 	}
 
 	public sealed partial class RowDefinitionCollection : PresentationFrameworkCollection<RowDefinition>
@@ -209,13 +174,11 @@ namespace System.Windows.Controls
 
 		public RowDefinitionCollection RowDefinitions { get { return rows; } }
 		public ColumnDefinitionCollection ColumnDefinitions { get { return columns; } }
-		public bool ShowGridLines { get; set; }
 
 		public static int GetRow(FrameworkElement element) { return (int)element.GetValue(RowProperty); }
 		public static void SetRow(FrameworkElement element, int value) { element.SetValue(RowProperty, value); }
 		public static int GetColumn(FrameworkElement element) { return (int)element.GetValue(ColumnProperty); }
 		public static void SetColumn(FrameworkElement element, int value) { element.SetValue(ColumnProperty, value); }
-		public static int GetRowSpan(FrameworkElement element) { return (int)element.GetValue(RowSpanProperty); }
 		public static void SetRowSpan(FrameworkElement element, int value) { element.SetValue(RowSpanProperty, value); }
 		public static int GetColumnSpan(FrameworkElement element) { return (int)element.GetValue(ColumnSpanProperty); }
 		public static void SetColumnSpan(FrameworkElement element, int value) { element.SetValue(ColumnSpanProperty, value); }
@@ -270,15 +233,8 @@ namespace System.Windows.Controls
 		public InlineCollection Inlines { get { return inlines; } }
 		public Brush Foreground { get; set; } = new SolidColorBrush(Colors.Black);
 		public double FontSize { get; set; } = 11;
-		public FontFamily FontFamily { get; set; } = new FontFamily("Portable User Interface");
 		public FontWeight FontWeight { get; set; } = FontWeights.Normal;
-		public FontStyle FontStyle { get; set; }
 		public TextWrapping TextWrapping { get; set; } = TextWrapping.NoWrap;
-		public TextAlignment TextAlignment { get; set; } = TextAlignment.Left;
-		public TextTrimming TextTrimming { get; set; }
-		public TextDecorationCollection TextDecorations { get; set; }
-		public Thickness Padding { get; set; }
-		public double LineHeight { get; set; }
 	}
 
 	public partial class TextChangedEventArgs : RoutedEventArgs
@@ -315,49 +271,10 @@ namespace System.Windows.Controls
 
 		public bool IsReadOnly { get; set; }
 		public int MaxLength { get; set; }
-		public bool AcceptsReturn { get; set; }
-		public TextWrapping TextWrapping { get; set; } = TextWrapping.NoWrap;
-		public TextAlignment TextAlignment { get; set; } = TextAlignment.Left;
-		public ScrollBarVisibility HorizontalScrollBarVisibility { get; set; } = ScrollBarVisibility.Hidden;
-		public ScrollBarVisibility VerticalScrollBarVisibility { get; set; } = ScrollBarVisibility.Hidden;
 		public int SelectionStart { get; set; }
 		public int SelectionLength { get; set; }
-		public string SelectedText { get { return text.Substring(SelectionStart, SelectionLength); } }
 
 		public event TextChangedEventHandler TextChanged;
-
-		public void Select(int start, int length)
-		{
-			SelectionStart = Math.Max(0, Math.Min(start, text.Length));
-			SelectionLength = Math.Max(0, Math.Min(length, text.Length - SelectionStart));
-		}
-
-		public void SelectAll() { Select(0, text.Length); }
-	}
-
-	public partial class PasswordBox : Control
-	{
-		private string password = "";
-
-		public string Password
-		{
-			get { return password; }
-			set
-			{
-				value = value ?? "";
-				if (password == value)
-					return;
-				password = value;
-				RoutedEventHandler h = PasswordChanged;
-				if (h != null)
-					Application.Guard(() => h(this, new RoutedEventArgs { OriginalSource = this }));
-			}
-		}
-
-		public int MaxLength { get; set; }
-		public char PasswordChar { get; set; } = '\u25CF';
-
-		public event RoutedEventHandler PasswordChanged;
 	}
 
 	public sealed partial class Image : FrameworkElement
@@ -405,107 +322,14 @@ namespace System.Windows.Controls
 		public event EventHandler<ExceptionRoutedEventArgs> ImageFailed;
 		public event EventHandler<RoutedEventArgs> ImageOpened;
 	}
-
-	public sealed partial class ScrollViewer : ContentControl
-	{
-		public ScrollBarVisibility HorizontalScrollBarVisibility { get; set; } = ScrollBarVisibility.Disabled;
-		public ScrollBarVisibility VerticalScrollBarVisibility { get; set; } = ScrollBarVisibility.Visible;
-		public double HorizontalOffset { get; private set; }
-		public double VerticalOffset { get; private set; }
-		public double ViewportWidth { get { return ActualWidth; } }
-		public double ViewportHeight { get { return ActualHeight; } }
-		public double ExtentWidth { get { FrameworkElement c = Content as FrameworkElement; return c != null ? c.ActualWidth : 0; } }
-		public double ExtentHeight { get { FrameworkElement c = Content as FrameworkElement; return c != null ? c.ActualHeight : 0; } }
-		public double ScrollableWidth { get { return Math.Max(0, ExtentWidth - ViewportWidth); } }
-		public double ScrollableHeight { get { return Math.Max(0, ExtentHeight - ViewportHeight); } }
-
-		public void ScrollToHorizontalOffset(double offset) { HorizontalOffset = Math.Max(0, Math.Min(offset, ScrollableWidth)); }
-		public void ScrollToVerticalOffset(double offset) { VerticalOffset = Math.Max(0, Math.Min(offset, ScrollableHeight)); }
-	}
-
-	public partial class ToolTip : ContentControl
-	{
-		public bool IsOpen { get; set; }
-	}
-
-	public static partial class ToolTipService
-	{
-		public static readonly DependencyProperty ToolTipProperty = DependencyProperty.RegisterAttached("ToolTip", typeof(object), typeof(ToolTipService), null);
-
-		public static object GetToolTip(DependencyObject element) { return element.GetValue(ToolTipProperty); }
-		public static void SetToolTip(DependencyObject element, object value) { element.SetValue(ToolTipProperty, value); }
-	}
 }
 
 namespace System.Windows.Controls.Primitives
 {
-	[ContentProperty("Child")]
-	public sealed partial class Popup : FrameworkElement
-	{
-		private UIElement child;
-		private bool isOpen;
-
-		public UIElement Child
-		{
-			get { return child; }
-			set
-			{
-				if (ReferenceEquals(child, value))
-					return;
-				DetachChild(child);
-				child = value;
-				AttachChild(value);
-			}
-		}
-
-		public double HorizontalOffset { get; set; }
-		public double VerticalOffset { get; set; }
-
-		/// <summary>Opening a popup that is not in the tree still loads its child, as in Silverlight.</summary>
-		public bool IsOpen
-		{
-			get { return isOpen; }
-			set
-			{
-				if (isOpen == value)
-					return;
-				isOpen = value;
-				FrameworkElement fe = child as FrameworkElement;
-				if (value && fe != null)
-					fe.RaiseLoadedTree();
-				EventHandler h = value ? Opened : Closed;
-				if (h != null)
-					h(this, EventArgs.Empty);
-			}
-		}
-
-		public event EventHandler Opened;
-		public event EventHandler Closed;
-
-		internal override IEnumerable<UIElement> TreeChildren { get { return child != null ? new[] { child } : Enumerable.Empty<UIElement>(); } }
-	}
 }
 
 namespace System.Windows.Input
 {
-	/// <summary>Keeps the focused control.</summary>
-	public static partial class FocusManager
-	{
-		private static System.Windows.Controls.Control focused;
-
-		public static object GetFocusedElement() { return focused; }
-
-		internal static void SetFocused(System.Windows.Controls.Control control)
-		{
-			if (focused == control)
-				return;
-			System.Windows.Controls.Control old = focused;
-			focused = control;
-			if (old != null)
-				old.RaiseLostFocus();
-			control.RaiseGotFocus();
-		}
-	}
 }
 
 namespace System.Windows.Documents
@@ -513,16 +337,10 @@ namespace System.Windows.Documents
 	public abstract partial class TextElement : DependencyObject
 	{
 		public string Name { get; set; }
-		public Brush Foreground { get; set; }
-		public double FontSize { get; set; } = 11;
-		public FontFamily FontFamily { get; set; }
-		public FontWeight FontWeight { get; set; } = FontWeights.Normal;
-		public FontStyle FontStyle { get; set; }
 	}
 
 	public abstract partial class Inline : TextElement
 	{
-		public TextDecorationCollection TextDecorations { get; set; }
 	}
 
 	[ContentProperty("Text")]
@@ -544,14 +362,4 @@ namespace System.Windows.Documents
 
 namespace System.Windows
 {
-	public sealed partial class TextDecorationCollection
-	{
-	}
-
-	public static partial class TextDecorations
-	{
-		private static readonly TextDecorationCollection underline = new TextDecorationCollection();
-
-		public static TextDecorationCollection Underline { get { return underline; } }
-	}
 }

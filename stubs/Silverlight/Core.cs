@@ -37,9 +37,6 @@ namespace System.Windows
 			Width = width;
 			Height = height;
 		}
-
-		public static Size Empty { get { return new Size(double.NegativeInfinity, double.NegativeInfinity); } }
-		public bool IsEmpty { get { return Width < 0; } }
 		public static bool operator ==(Size a, Size b) { return a.Width == b.Width && a.Height == b.Height; }
 		public static bool operator !=(Size a, Size b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Size && (Size)o == this; }
@@ -63,12 +60,9 @@ namespace System.Windows
 		}
 
 		public Rect(Point a, Point b) : this(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Abs(a.X - b.X), Math.Abs(a.Y - b.Y)) { }
-		public Rect(Point location, Size size) : this(location.X, location.Y, size.Width, size.Height) { }
 
 		public static Rect Empty { get { return new Rect { X = double.PositiveInfinity, Y = double.PositiveInfinity, Width = double.NegativeInfinity, Height = double.NegativeInfinity }; } }
 		public bool IsEmpty { get { return Width < 0; } }
-		public double Left { get { return X; } }
-		public double Top { get { return Y; } }
 		public double Right { get { return IsEmpty ? double.NegativeInfinity : X + Width; } }
 		public double Bottom { get { return IsEmpty ? double.NegativeInfinity : Y + Height; } }
 
@@ -182,14 +176,13 @@ namespace System.Windows
 		public static GridLength Auto { get { return new GridLength(1, GridUnitType.Auto); } }
 		public bool IsAuto { get { return GridUnitType == GridUnitType.Auto; } }
 		public bool IsStar { get { return GridUnitType == GridUnitType.Star; } }
-		public bool IsAbsolute { get { return GridUnitType == GridUnitType.Pixel; } }
 		public override string ToString() { return IsAuto ? "Auto" : IsStar ? Value.ToString(CultureInfo.InvariantCulture) + "*" : Value.ToString(CultureInfo.InvariantCulture); }
 	}
 
 	public partial struct Duration
 	{
 		private TimeSpan timeSpan;
-		private int kind; // 0 time span, 1 automatic, 2 forever
+		private int kind; // 0 time span, 1 automatic
 
 		public Duration(TimeSpan timeSpan)
 		{
@@ -198,24 +191,11 @@ namespace System.Windows
 		}
 
 		public static Duration Automatic { get { return new Duration { kind = 1 }; } }
-		public static Duration Forever { get { return new Duration { kind = 2 }; } }
-		public bool HasTimeSpan { get { return kind == 0; } }
-		public TimeSpan TimeSpan
-		{
-			get
-			{
-				if (kind != 0)
-					throw new InvalidOperationException("Duration has no TimeSpan.");
-				return timeSpan;
-			}
-		}
-
-		public static implicit operator Duration(TimeSpan timeSpan) { return new Duration(timeSpan); }
 		public static bool operator ==(Duration a, Duration b) { return a.kind == b.kind && a.timeSpan == b.timeSpan; }
 		public static bool operator !=(Duration a, Duration b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Duration && (Duration)o == this; }
 		public override int GetHashCode() { return timeSpan.GetHashCode() ^ kind; }
-		public override string ToString() { return kind == 1 ? "Automatic" : kind == 2 ? "Forever" : timeSpan.ToString(); }
+		public override string ToString() { return kind == 1 ? "Automatic" : timeSpan.ToString(); }
 	}
 
 	public enum Visibility
@@ -233,19 +213,9 @@ namespace System.Windows
 		Top, Center, Bottom, Stretch
 	}
 
-	public enum TextAlignment
-	{
-		Center, Left, Right, Justify
-	}
-
 	public enum TextWrapping
 	{
 		NoWrap = 1, Wrap = 2
-	}
-
-	public enum TextTrimming
-	{
-		None, WordEllipsis
 	}
 
 	public enum WindowState
@@ -253,17 +223,9 @@ namespace System.Windows
 		Normal, Minimized, Maximized
 	}
 
-	public enum FlowDirection
-	{
-		LeftToRight, RightToLeft
-	}
-
 	public partial struct FontWeight
 	{
 		internal int weight;
-
-		public static bool operator ==(FontWeight a, FontWeight b) { return a.weight == b.weight; }
-		public static bool operator !=(FontWeight a, FontWeight b) { return a.weight != b.weight; }
 		public override bool Equals(object o) { return o is FontWeight && ((FontWeight)o).weight == weight; }
 		public override int GetHashCode() { return weight; }
 
@@ -281,33 +243,8 @@ namespace System.Windows
 	public static partial class FontWeights
 	{
 		private static FontWeight W(int w) { return new FontWeight { weight = w }; }
-		public static FontWeight Thin { get { return W(100); } }
-		public static FontWeight ExtraLight { get { return W(200); } }
-		public static FontWeight Light { get { return W(300); } }
 		public static FontWeight Normal { get { return W(400); } }
-		public static FontWeight Medium { get { return W(500); } }
-		public static FontWeight SemiBold { get { return W(600); } }
 		public static FontWeight Bold { get { return W(700); } }
-		public static FontWeight ExtraBold { get { return W(800); } }
-		public static FontWeight Black { get { return W(900); } }
-		public static FontWeight ExtraBlack { get { return W(950); } }
-	}
-
-	public partial struct FontStyle
-	{
-		internal bool italic;
-
-		public static bool operator ==(FontStyle a, FontStyle b) { return a.italic == b.italic; }
-		public static bool operator !=(FontStyle a, FontStyle b) { return a.italic != b.italic; }
-		public override bool Equals(object o) { return o is FontStyle && ((FontStyle)o).italic == italic; }
-		public override int GetHashCode() { return italic ? 1 : 0; }
-		public override string ToString() { return italic ? "Italic" : "Normal"; }
-	}
-
-	public static partial class FontStyles
-	{
-		public static FontStyle Normal { get { return new FontStyle(); } }
-		public static FontStyle Italic { get { return new FontStyle { italic = true }; } }
 	}
 
 	#region Dependency properties
@@ -333,16 +270,13 @@ namespace System.Windows
 	public partial class PropertyMetadata
 	{
 		public PropertyMetadata(object defaultValue) : this(defaultValue, null) { }
-		public PropertyMetadata(PropertyChangedCallback propertyChangedCallback) : this(null, propertyChangedCallback) { hasDefault = false; }
 
 		public PropertyMetadata(object defaultValue, PropertyChangedCallback propertyChangedCallback)
 		{
 			DefaultValue = defaultValue;
 			PropertyChangedCallback = propertyChangedCallback;
-			hasDefault = true;
 		}
 
-		internal bool hasDefault;
 		public object DefaultValue { get; private set; }
 		internal PropertyChangedCallback PropertyChangedCallback { get; private set; }
 	}
@@ -353,8 +287,6 @@ namespace System.Windows
 	/// </summary>
 	public partial class DependencyProperty
 	{
-		public static readonly object UnsetValue = new object();
-
 		internal string Name;
 		internal Type PropertyType;
 		internal Type OwnerType;
@@ -379,7 +311,7 @@ namespace System.Windows
 		{
 			get
 			{
-				if (Metadata != null && Metadata.hasDefault && (Metadata.DefaultValue != null || !PropertyType.IsValueType))
+				if (Metadata != null && (Metadata.DefaultValue != null || !PropertyType.IsValueType))
 					return Metadata.DefaultValue;
 				return PropertyType.IsValueType ? Activator.CreateInstance(PropertyType) : null;
 			}
@@ -409,8 +341,6 @@ namespace System.Windows
 
 		public System.Windows.Threading.Dispatcher Dispatcher { get { return System.Windows.Threading.Dispatcher.Main; } }
 
-		public bool CheckAccess() { return true; }
-
 		public object GetValue(DependencyProperty dp)
 		{
 			if (dp.ClrProperty != null && dp.ClrProperty.DeclaringType.IsInstanceOfType(this))
@@ -419,14 +349,6 @@ namespace System.Windows
 			if (values != null && values.TryGetValue(dp, out value))
 				return value;
 			return dp.DefaultValue;
-		}
-
-		public object ReadLocalValue(DependencyProperty dp)
-		{
-			object value;
-			if (values != null && values.TryGetValue(dp, out value))
-				return value;
-			return DependencyProperty.UnsetValue;
 		}
 
 		public void SetValue(DependencyProperty dp, object value)
@@ -444,17 +366,6 @@ namespace System.Windows
 				OnValueChanged(dp, old, value);
 		}
 
-		public void ClearValue(DependencyProperty dp)
-		{
-			if (values == null || !values.ContainsKey(dp))
-				return;
-			object old = GetValue(dp);
-			values.Remove(dp);
-			object now = GetValue(dp);
-			if (!Equals(old, now))
-				OnValueChanged(dp, old, now);
-		}
-
 		internal virtual void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
 		{
 			if (dp.Metadata != null && dp.Metadata.PropertyChangedCallback != null)
@@ -468,13 +379,6 @@ namespace System.Windows
 		{
 			Path = path;
 			PathParameters = pathParameters;
-		}
-
-		public PropertyPath(object parameter)
-		{
-			DependencyProperty dp = parameter as DependencyProperty;
-			Path = dp != null ? "(" + dp.OwnerType.Name + "." + dp.Name + ")" : Convert.ToString(parameter, CultureInfo.InvariantCulture);
-			PathParameters = new[] { parameter };
 		}
 
 		public string Path { get; private set; }
@@ -515,20 +419,6 @@ namespace System.Windows
 	}
 
 	public delegate void SizeChangedEventHandler(object sender, SizeChangedEventArgs e);
-
-	public partial class RoutedPropertyChangedEventArgs<T> : RoutedEventArgs
-	{
-		public RoutedPropertyChangedEventArgs(T oldValue, T newValue)
-		{
-			OldValue = oldValue;
-			NewValue = newValue;
-		}
-
-		public T OldValue { get; private set; }
-		public T NewValue { get; private set; }
-	}
-
-	public delegate void RoutedPropertyChangedEventHandler<T>(object sender, RoutedPropertyChangedEventArgs<T> e);
 
 	#endregion
 
@@ -580,60 +470,20 @@ namespace System.Windows
 	public partial class ResourceDictionary : DependencyObject, IDictionary<object, object>, IDictionary
 	{
 		private readonly Dictionary<object, object> items = new Dictionary<object, object>();
-		private readonly List<ResourceDictionary> mergedDictionaries = new List<ResourceDictionary>();
-
-		public IList<ResourceDictionary> MergedDictionaries { get { return mergedDictionaries; } }
-		public Uri Source { get; set; }
 
 		/// <summary>Missing keys give null.</summary>
-		/// <summary>The element whose Resources this is (storyboards in it resolve TargetName there).</summary>
-		internal FrameworkElement Owner
-		{
-			get { return owner; }
-			set
-			{
-				owner = value;
-				foreach (object v in items.Values)
-					Adopt(v);
-			}
-		}
-
-		private FrameworkElement owner;
-
-		private void Adopt(object value)
-		{
-			System.Windows.Media.Animation.Storyboard sb = value as System.Windows.Media.Animation.Storyboard;
-			if (sb != null && owner != null)
-				sb.owner = owner;
-		}
-
 		public object this[object key]
 		{
 			get
 			{
 				object value;
-				if (items.TryGetValue(key, out value))
-					return value;
-				for (int i = mergedDictionaries.Count - 1; i >= 0; i--)
-				{
-					if (mergedDictionaries[i].Contains(key))
-						return mergedDictionaries[i][key];
-				}
-				return null;
+				return items.TryGetValue(key, out value) ? value : null;
 			}
-			set
-			{
-				items[key] = value;
-				Adopt(value);
-			}
+			set { items[key] = value; }
 		}
 
-		public bool Contains(object key) { return items.ContainsKey(key) || mergedDictionaries.Any(d => d.Contains(key)); }
-		public void Add(object key, object value)
-		{
-			items.Add(key, value);
-			Adopt(value);
-		}
+		public bool Contains(object key) { return items.ContainsKey(key); }
+		public void Add(object key, object value) { items.Add(key, value); }
 		public bool Remove(object key) { return items.Remove(key); }
 		public void Clear() { items.Clear(); }
 		public int Count { get { return items.Count; } }

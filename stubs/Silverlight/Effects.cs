@@ -1,7 +1,6 @@
 // Stand-in for the Silverlight runtime: effects of System.Windows.Media.Effects; a ShaderEffect keeps the values pushed to each register.
 using System;
 using System.Collections.Generic;
-using System.Windows.Media;
 
 namespace System.Windows.Media.Effects
 {
@@ -9,49 +8,25 @@ namespace System.Windows.Media.Effects
 	{
 	}
 
-	public sealed partial class BlurEffect : Effect
-	{
-		public double Radius { get; set; } = 5;
-	}
-
-	public sealed partial class DropShadowEffect : Effect
-	{
-		public double BlurRadius { get; set; } = 5;
-		public Color Color { get; set; } = Colors.Black;
-		public double Direction { get; set; } = 315;
-		public double Opacity { get; set; } = 1;
-		public double ShadowDepth { get; set; } = 5;
-	}
-
 	public sealed partial class PixelShader : DependencyObject
 	{
 		public Uri UriSource { get; set; }
 	}
 
-	/// <summary>No GPU: the values pushed to the shader's constant registers and sampler registers are kept in
-	/// ShaderConstants / ShaderSamplers (stand-in only) so they can be read.</summary>
+	/// <summary>No GPU: the values pushed to the shader's constant registers are kept in
+	/// ShaderConstants (stand-in only) so they can be read.</summary>
 	public abstract partial class ShaderEffect : Effect
 	{
 		private readonly Dictionary<int, object> constants = new Dictionary<int, object>();
-		private readonly Dictionary<int, object> samplers = new Dictionary<int, object>();
 
 		public PixelShader PixelShader { get; protected set; }
-		protected int DdxUvDdyUvRegisterIndex { get; set; } = -1;
-		protected double PaddingLeft { get; set; }
-		protected double PaddingTop { get; set; }
-		protected double PaddingRight { get; set; }
-		protected double PaddingBottom { get; set; }
 
 		/// <summary>Stand-in only: last value pushed to each constant register (c0, c1, ...).</summary>
 		public IReadOnlyDictionary<int, object> ShaderConstants { get { return constants; } }
 
-		/// <summary>Stand-in only: last value pushed to each sampler register (s0, s1, ...).</summary>
-		public IReadOnlyDictionary<int, object> ShaderSamplers { get { return samplers; } }
-
 		protected static DependencyProperty RegisterPixelShaderSamplerProperty(string dpName, Type ownerType, int samplerRegisterIndex)
 		{
-			return DependencyProperty.Register(dpName, typeof(Brush), ownerType,
-				new PropertyMetadata(null, (d, e) => ((ShaderEffect)d).samplers[samplerRegisterIndex] = e.NewValue));
+			return DependencyProperty.Register(dpName, typeof(Brush), ownerType, new PropertyMetadata(null));
 		}
 
 		protected static PropertyChangedCallback PixelShaderConstantCallback(int floatRegisterIndex)

@@ -5,16 +5,12 @@ using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using System.Windows.Media.Effects;
 
 namespace System.Windows
 {
 	public partial class UIElement : DependencyObject
 	{
-		public static readonly DependencyProperty OpacityProperty = DependencyProperty.Register("Opacity", typeof(double), typeof(UIElement), null);
 		public static readonly DependencyProperty VisibilityProperty = DependencyProperty.Register("Visibility", typeof(Visibility), typeof(UIElement), null);
-		public static readonly DependencyProperty RenderTransformProperty = DependencyProperty.Register("RenderTransform", typeof(Transform), typeof(UIElement), null);
-		public static readonly DependencyProperty IsHitTestVisibleProperty = DependencyProperty.Register("IsHitTestVisible", typeof(bool), typeof(UIElement), null);
 
 		internal UIElement parent;
 		private double opacity = 1;
@@ -24,26 +20,14 @@ namespace System.Windows
 		public Transform RenderTransform { get; set; }
 		public Point RenderTransformOrigin { get; set; }
 		public Geometry Clip { get; set; }
-		public Effect Effect { get; set; }
-		public CacheMode CacheMode { get; set; }
 		public bool IsHitTestVisible { get; set; } = true;
-		public bool UseLayoutRounding { get; set; } = true;
-		public Size RenderSize { get { FrameworkElement fe = this as FrameworkElement; return fe != null ? new Size(fe.ActualWidth, fe.ActualHeight) : new Size(); } }
-		public Size DesiredSize { get { return RenderSize; } }
 
 		public event MouseButtonEventHandler MouseLeftButtonDown;
 		public event MouseButtonEventHandler MouseLeftButtonUp;
-		public event MouseButtonEventHandler MouseRightButtonDown;
-		public event MouseButtonEventHandler MouseRightButtonUp;
 		public event MouseEventHandler MouseMove;
 		public event MouseEventHandler MouseEnter;
 		public event MouseEventHandler MouseLeave;
-		public event MouseWheelEventHandler MouseWheel;
 		public event MouseEventHandler LostMouseCapture;
-		public event KeyEventHandler KeyDown;
-		public event KeyEventHandler KeyUp;
-		public event RoutedEventHandler GotFocus;
-		public event RoutedEventHandler LostFocus;
 
 		/// <summary>Children in the element tree (panel children, content, child).</summary>
 		internal virtual IEnumerable<UIElement> TreeChildren { get { return Enumerable.Empty<UIElement>(); } }
@@ -149,55 +133,8 @@ namespace System.Windows
 		/// <summary>Stand-in helper: the left button goes up at <paramref name="position"/> (element coordinates); bubbles.</summary>
 		public void RaiseMouseLeftButtonUp(Point position) { Bubble(ButtonArgs(position), e => e.MouseLeftButtonUp); }
 
-		/// <summary>Stand-in helper: right button down; bubbles.</summary>
-		public void RaiseMouseRightButtonDown(Point position) { Bubble(ButtonArgs(position), e => e.MouseRightButtonDown); }
-
-		/// <summary>Stand-in helper: right button up; bubbles.</summary>
-		public void RaiseMouseRightButtonUp(Point position) { Bubble(ButtonArgs(position), e => e.MouseRightButtonUp); }
-
 		/// <summary>Stand-in helper: the mouse moves to <paramref name="position"/> (element coordinates); bubbles.</summary>
 		public void RaiseMouseMove(Point position) { Bubble(new MouseEventArgs(this, position), e => e.MouseMove); }
-
-		/// <summary>Stand-in helper: the wheel turns by <paramref name="delta"/> at <paramref name="position"/>; bubbles.</summary>
-		public void RaiseMouseWheel(Point position, int delta) { Bubble(new MouseWheelEventArgs(this, position, delta), e => e.MouseWheel); }
-
-		/// <summary>Stand-in helper: the mouse enters this element (not routed).</summary>
-		public void RaiseMouseEnter() { RaiseMouseEnter(new Point()); }
-
-		public void RaiseMouseEnter(Point position)
-		{
-			MouseEventHandler h = MouseEnter;
-			if (h != null)
-				Application.Guard(() => h(this, new MouseEventArgs(this, position) { OriginalSource = this }));
-		}
-
-		/// <summary>Stand-in helper: the mouse leaves this element (not routed).</summary>
-		public void RaiseMouseLeave() { RaiseMouseLeave(new Point()); }
-
-		public void RaiseMouseLeave(Point position)
-		{
-			MouseEventHandler h = MouseLeave;
-			if (h != null)
-				Application.Guard(() => h(this, new MouseEventArgs(this, position) { OriginalSource = this }));
-		}
-
-		/// <summary>Stand-in helper: a key goes down; bubbles.</summary>
-		public void RaiseKeyDown(Key key) { Bubble(new KeyEventArgs(key), e => e.KeyDown); }
-
-		/// <summary>Stand-in helper: a key goes up; bubbles.</summary>
-		public void RaiseKeyUp(Key key) { Bubble(new KeyEventArgs(key), e => e.KeyUp); }
-
-		internal void RaiseGotFocus()
-		{
-			if (GotFocus != null)
-				GotFocus(this, new RoutedEventArgs { OriginalSource = this });
-		}
-
-		internal void RaiseLostFocus()
-		{
-			if (LostFocus != null)
-				LostFocus(this, new RoutedEventArgs { OriginalSource = this });
-		}
 
 		#endregion
 	}
@@ -207,7 +144,6 @@ namespace System.Windows
 		public static readonly DependencyProperty WidthProperty = DependencyProperty.Register("Width", typeof(double), typeof(FrameworkElement), null);
 		public static readonly DependencyProperty HeightProperty = DependencyProperty.Register("Height", typeof(double), typeof(FrameworkElement), null);
 		public static readonly DependencyProperty MarginProperty = DependencyProperty.Register("Margin", typeof(Thickness), typeof(FrameworkElement), null);
-		public static readonly DependencyProperty DataContextProperty = DependencyProperty.Register("DataContext", typeof(object), typeof(FrameworkElement), null);
 		public static readonly DependencyProperty TagProperty = DependencyProperty.Register("Tag", typeof(object), typeof(FrameworkElement), null);
 
 		private double width = double.NaN, height = double.NaN;
@@ -225,22 +161,14 @@ namespace System.Windows
 		public HorizontalAlignment HorizontalAlignment { get; set; } = HorizontalAlignment.Stretch;
 		public VerticalAlignment VerticalAlignment { get; set; } = VerticalAlignment.Stretch;
 		public double MinWidth { get; set; }
-		public double MinHeight { get; set; }
 		public double MaxWidth { get; set; } = double.PositiveInfinity;
-		public double MaxHeight { get; set; } = double.PositiveInfinity;
 		public Cursor Cursor { get; set; }
-		public FlowDirection FlowDirection { get; set; }
 		public DependencyObject Parent { get { return parent; } }
 
 		public ResourceDictionary Resources
 		{
-			get { return resources ?? (resources = new ResourceDictionary { Owner = this }); }
-			set
-			{
-				resources = value;
-				if (value != null)
-					value.Owner = this;
-			}
+			get { return resources ?? (resources = new ResourceDictionary()); }
+			set { resources = value; }
 		}
 
 		public double Width { get { return width; } set { SetSize(value, height); } }

@@ -104,50 +104,6 @@ namespace System.Windows.Media
 		internal override void AppendMarkup(StringBuilder sb) { sb.Append(" Q").Append(Geometry.F(Point1)).Append(' ').Append(Geometry.F(Point2)); }
 	}
 
-	public sealed partial class PolyLineSegment : PathSegment
-	{
-		public PointCollection Points { get; set; } = new PointCollection();
-
-		internal override IEnumerable<Point> Sample(Point start) { return Points.ToList(); }
-		internal override void AppendMarkup(StringBuilder sb) { sb.Append(" L").Append(string.Join(" ", Points.Select(Geometry.F))); }
-	}
-
-	public sealed partial class PolyBezierSegment : PathSegment
-	{
-		public PointCollection Points { get; set; } = new PointCollection();
-
-		internal override IEnumerable<Point> Sample(Point start)
-		{
-			List<Point> result = new List<Point>();
-			for (int i = 0; i + 2 < Points.Count; i += 3)
-			{
-				result.AddRange(Bezier(start, Points[i], Points[i + 1], Points[i + 2]));
-				start = Points[i + 2];
-			}
-			return result;
-		}
-
-		internal override void AppendMarkup(StringBuilder sb) { sb.Append(" C").Append(string.Join(" ", Points.Select(Geometry.F))); }
-	}
-
-	public sealed partial class PolyQuadraticBezierSegment : PathSegment
-	{
-		public PointCollection Points { get; set; } = new PointCollection();
-
-		internal override IEnumerable<Point> Sample(Point start)
-		{
-			List<Point> result = new List<Point>();
-			for (int i = 0; i + 1 < Points.Count; i += 2)
-			{
-				result.AddRange(Quadratic(start, Points[i], Points[i + 1]));
-				start = Points[i + 1];
-			}
-			return result;
-		}
-
-		internal override void AppendMarkup(StringBuilder sb) { sb.Append(" Q").Append(string.Join(" ", Points.Select(Geometry.F))); }
-	}
-
 	public sealed partial class ArcSegment : PathSegment
 	{
 		public Point Point { get; set; }
@@ -220,27 +176,9 @@ namespace System.Windows.Media
 		}
 	}
 
-	public sealed partial class EllipseGeometry : Geometry
-	{
-		public Point Center { get; set; }
-		public double RadiusX { get; set; }
-		public double RadiusY { get; set; }
-
-		internal override IEnumerable<Point> OutlinePoints()
-		{
-			for (int i = 0; i < 64; i++)
-			{
-				double a = i * Math.PI / 32;
-				yield return new Point(Center.X + RadiusX * Math.Cos(a), Center.Y + RadiusY * Math.Sin(a));
-			}
-		}
-	}
-
 	public sealed partial class RectangleGeometry : Geometry
 	{
 		public Rect Rect { get; set; }
-		public double RadiusX { get; set; }
-		public double RadiusY { get; set; }
 
 		internal override IEnumerable<Point> OutlinePoints()
 		{
@@ -248,37 +186,6 @@ namespace System.Windows.Media
 				yield break;
 			yield return new Point(Rect.X, Rect.Y);
 			yield return new Point(Rect.Right, Rect.Bottom);
-		}
-	}
-
-	public sealed partial class LineGeometry : Geometry
-	{
-		public Point StartPoint { get; set; }
-		public Point EndPoint { get; set; }
-
-		internal override IEnumerable<Point> OutlinePoints() { return new[] { StartPoint, EndPoint }; }
-	}
-
-	public sealed partial class GeometryCollection : PresentationFrameworkCollection<Geometry>
-	{
-	}
-
-	[ContentProperty("Children")]
-	public sealed partial class GeometryGroup : Geometry
-	{
-		public GeometryCollection Children { get; set; } = new GeometryCollection();
-		public FillRule FillRule { get; set; }
-
-		internal override IEnumerable<Point> OutlinePoints()
-		{
-			foreach (Geometry g in Children)
-			{
-				Rect b = g.Bounds;
-				if (b.IsEmpty)
-					continue;
-				yield return new Point(b.X, b.Y);
-				yield return new Point(b.Right, b.Bottom);
-			}
 		}
 	}
 
@@ -353,9 +260,7 @@ namespace System.Windows.Media
 
 	public abstract partial class GeneralTransform : DependencyObject
 	{
-		public abstract GeneralTransform Inverse { get; }
 		public abstract bool TryTransform(Point inPoint, out Point outPoint);
-		public abstract Rect TransformBounds(Rect rect);
 
 		public Point Transform(Point point)
 		{
@@ -371,37 +276,15 @@ namespace System.Windows.Media
 		/// <summary>The transform as a matrix.</summary>
 		internal abstract Matrix Value { get; }
 
-		public override GeneralTransform Inverse { get { return Value.Determinant == 0 ? null : new MatrixTransform(Value.Invert()); } }
-
 		public override bool TryTransform(Point inPoint, out Point outPoint)
 		{
 			outPoint = Value.Transform(inPoint);
 			return true;
 		}
 
-		public override Rect TransformBounds(Rect rect)
-		{
-			Matrix m = Value;
-			Rect r = new Rect(m.Transform(new Point(rect.Left, rect.Top)), m.Transform(new Point(rect.Right, rect.Bottom)));
-			r.Union(m.Transform(new Point(rect.Right, rect.Top)));
-			r.Union(m.Transform(new Point(rect.Left, rect.Bottom)));
-			return r;
-		}
-
 		internal static Matrix About(double cx, double cy, Matrix m)
 		{
 			return Matrix.Multiply(Matrix.Multiply(new Matrix(1, 0, 0, 1, -cx, -cy), m), new Matrix(1, 0, 0, 1, cx, cy));
-		}
-
-		internal static Matrix Rotation(double degrees)
-		{
-			double r = degrees * Math.PI / 180, c = Math.Cos(r), s = Math.Sin(r);
-			return new Matrix(c, s, -s, c, 0, 0);
-		}
-
-		internal static Matrix Skew(double ax, double ay)
-		{
-			return new Matrix(1, Math.Tan(ay * Math.PI / 180), Math.Tan(ax * Math.PI / 180), 1, 0, 0);
 		}
 	}
 
@@ -419,47 +302,6 @@ namespace System.Windows.Media
 		public double CenterX { get; set; }
 		public double CenterY { get; set; }
 		internal override Matrix Value { get { return About(CenterX, CenterY, new Matrix(ScaleX, 0, 0, ScaleY, 0, 0)); } }
-	}
-
-	public sealed partial class RotateTransform : Transform
-	{
-		public double Angle { get; set; }
-		public double CenterX { get; set; }
-		public double CenterY { get; set; }
-		internal override Matrix Value { get { return About(CenterX, CenterY, Rotation(Angle)); } }
-	}
-
-	public sealed partial class SkewTransform : Transform
-	{
-		public double AngleX { get; set; }
-		public double AngleY { get; set; }
-		public double CenterX { get; set; }
-		public double CenterY { get; set; }
-		internal override Matrix Value { get { return About(CenterX, CenterY, Skew(AngleX, AngleY)); } }
-	}
-
-	/// <summary>Scale, skew, rotate (about the centre), then translate.</summary>
-	public sealed partial class CompositeTransform : Transform
-	{
-		public double ScaleX { get; set; } = 1;
-		public double ScaleY { get; set; } = 1;
-		public double SkewX { get; set; }
-		public double SkewY { get; set; }
-		public double Rotation { get; set; }
-		public double TranslateX { get; set; }
-		public double TranslateY { get; set; }
-		public double CenterX { get; set; }
-		public double CenterY { get; set; }
-
-		internal override Matrix Value
-		{
-			get
-			{
-				Matrix m = Matrix.Multiply(new Matrix(ScaleX, 0, 0, ScaleY, 0, 0), Skew(SkewX, SkewY));
-				m = About(CenterX, CenterY, Matrix.Multiply(m, Rotation(Rotation)));
-				return Matrix.Multiply(m, new Matrix(1, 0, 0, 1, TranslateX, TranslateY));
-			}
-		}
 	}
 
 	public sealed partial class MatrixTransform : Transform

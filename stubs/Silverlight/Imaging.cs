@@ -1,16 +1,9 @@
 // Stand-in for the Silverlight runtime: bitmaps of System.Windows.Media.Imaging (sizes read from PNG/JPEG/BMP headers; no decoding or rendering).
 using System;
 using System.IO;
-using System.Windows.Media;
 
 namespace System.Windows.Media.Imaging
 {
-	[Flags]
-	public enum BitmapCreateOptions
-	{
-		None = 0, DelayCreation = 2, IgnoreImageCache = 8, BackgroundCreation = 16
-	}
-
 	public abstract partial class BitmapSource : ImageSource
 	{
 		public int PixelWidth { get; protected set; }
@@ -73,7 +66,6 @@ namespace System.Windows.Media.Imaging
 
 		/// <summary>Kept as given; the stand-in downloads nothing.</summary>
 		public Uri UriSource { get; set; }
-		public BitmapCreateOptions CreateOptions { get; set; } = BitmapCreateOptions.DelayCreation;
 
 		public event EventHandler<RoutedEventArgs> ImageOpened;
 		public event EventHandler<ExceptionRoutedEventArgs> ImageFailed;
@@ -106,19 +98,6 @@ namespace System.Windows.Media.Imaging
 			PixelWidth = pixelWidth;
 			PixelHeight = pixelHeight;
 			Pixels = new int[pixelWidth * pixelHeight];
-		}
-
-		public WriteableBitmap(BitmapSource source) : this(source.PixelWidth, source.PixelHeight)
-		{
-			WriteableBitmap wb = source as WriteableBitmap;
-			if (wb != null)
-				Array.Copy(wb.Pixels, Pixels, Pixels.Length);
-		}
-
-		public WriteableBitmap(UIElement element, Transform transform)
-			: this((int)Math.Ceiling(((FrameworkElement)element).ActualWidth), (int)Math.Ceiling(((FrameworkElement)element).ActualHeight))
-		{
-			Render(element, transform);
 		}
 
 		public int[] Pixels { get; private set; }

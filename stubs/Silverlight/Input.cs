@@ -1,14 +1,11 @@
 // Stand-in for the Silverlight runtime: mouse and keyboard event args, keys, cursors (System.Windows.Input) and ink strokes (System.Windows.Ink).
 using System;
-using System.Collections.ObjectModel;
 using System.Windows.Input;
 
 namespace System.Windows.Input
 {
 	public delegate void MouseEventHandler(object sender, MouseEventArgs e);
 	public delegate void MouseButtonEventHandler(object sender, MouseButtonEventArgs e);
-	public delegate void MouseWheelEventHandler(object sender, MouseWheelEventArgs e);
-	public delegate void KeyEventHandler(object sender, KeyEventArgs e);
 
 	/// <summary>Carries the pointer position in root coordinates.</summary>
 	public partial class MouseEventArgs : RoutedEventArgs
@@ -39,32 +36,8 @@ namespace System.Windows.Input
 		public int ClickCount { get; internal set; }
 	}
 
-	public sealed partial class MouseWheelEventArgs : RoutedEventArgs
-	{
-		private readonly MouseEventArgs position;
-
-		internal MouseWheelEventArgs(UIElement source, Point position, int delta)
-		{
-			this.position = new MouseEventArgs(source, position);
-			Delta = delta;
-		}
-
-		public int Delta { get; private set; }
-		public bool Handled { get; set; }
-
-		public Point GetPosition(UIElement relativeTo) { return position.GetPosition(relativeTo); }
-	}
-
 	public sealed partial class KeyEventArgs : RoutedEventArgs
 	{
-		internal KeyEventArgs(Key key)
-		{
-			Key = key;
-			PlatformKeyCode = (int)key;
-		}
-
-		public Key Key { get; private set; }
-		public int PlatformKeyCode { get; private set; }
 		public bool Handled { get; set; }
 	}
 
@@ -77,18 +50,6 @@ namespace System.Windows.Input
 		F1 = 56, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
 		NumPad0 = 68, NumPad1, NumPad2, NumPad3, NumPad4, NumPad5, NumPad6, NumPad7, NumPad8, NumPad9,
 		Multiply = 78, Add = 79, Subtract = 80, Decimal = 81, Divide = 82, Unknown = 255
-	}
-
-	[Flags]
-	public enum ModifierKeys
-	{
-		None = 0, Alt = 1, Control = 2, Shift = 4, Windows = 8, Apple = 8
-	}
-
-	public static partial class Keyboard
-	{
-		/// <summary>Setter is stand-in only (a test holds modifier keys down).</summary>
-		public static ModifierKeys Modifiers { get; set; }
 	}
 
 	public sealed partial class Cursor
@@ -105,31 +66,7 @@ namespace System.Windows.Input
 
 	public static partial class Cursors
 	{
-		public static Cursor Arrow { get; } = new Cursor("Arrow");
 		public static Cursor Hand { get; } = new Cursor("Hand");
-		public static Cursor Wait { get; } = new Cursor("Wait");
-		public static Cursor IBeam { get; } = new Cursor("IBeam");
-		public static Cursor SizeNS { get; } = new Cursor("SizeNS");
-		public static Cursor SizeWE { get; } = new Cursor("SizeWE");
-		public static Cursor Stylus { get; } = new Cursor("Stylus");
-		public static Cursor Eraser { get; } = new Cursor("Eraser");
-		public static Cursor None { get; } = new Cursor("None");
-	}
-
-	public partial struct StylusPoint
-	{
-		public StylusPoint(double x, double y) : this()
-		{
-			X = x;
-			Y = y;
-		}
-
-		public double X { get; set; }
-		public double Y { get; set; }
-	}
-
-	public sealed partial class StylusPointCollection : Collection<StylusPoint>
-	{
 	}
 }
 
@@ -138,16 +75,5 @@ namespace System.Windows.Ink
 	public sealed partial class Stroke : DependencyObject
 	{
 		public Stroke() { }
-		public Stroke(StylusPointCollection stylusPoints) { StylusPoints = stylusPoints; }
-
-		public StylusPointCollection StylusPoints { get; set; } = new StylusPointCollection();
-
-		public Rect GetBounds()
-		{
-			Rect r = Rect.Empty;
-			foreach (StylusPoint p in StylusPoints)
-				r.Union(new Point(p.X, p.Y));
-			return r;
-		}
 	}
 }

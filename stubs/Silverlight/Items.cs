@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Browser;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
 
@@ -13,8 +12,6 @@ namespace System.Windows.Controls.Primitives
 {
 	public abstract partial class ButtonBase : ContentControl
 	{
-		public ClickMode ClickMode { get; set; }
-		public bool IsPressed { get; private set; }
 		public System.Windows.Input.ICommand Command { get; set; }
 		public object CommandParameter { get; set; }
 
@@ -81,35 +78,6 @@ namespace System.Windows.Controls.Primitives
 		}
 	}
 
-	public abstract partial class RangeBase : Control
-	{
-		private double value;
-
-		public double Minimum { get; set; }
-		public double Maximum { get; set; } = 1;
-		public double SmallChange { get; set; } = 0.1;
-		public double LargeChange { get; set; } = 1;
-
-		/// <summary>Kept between Minimum and Maximum; a change raises ValueChanged.</summary>
-		public double Value
-		{
-			get { return value; }
-			set
-			{
-				double v = Math.Max(Minimum, Math.Min(Maximum, value));
-				if (this.value == v)
-					return;
-				double old = this.value;
-				this.value = v;
-				RoutedPropertyChangedEventHandler<double> h = ValueChanged;
-				if (h != null)
-					Application.Guard(() => h(this, new RoutedPropertyChangedEventArgs<double>(old, v) { OriginalSource = this }));
-			}
-		}
-
-		public event RoutedPropertyChangedEventHandler<double> ValueChanged;
-	}
-
 	public partial class SelectionChangedEventArgs : RoutedEventArgs
 	{
 		public SelectionChangedEventArgs(IList removedItems, IList addedItems)
@@ -133,30 +101,7 @@ namespace System.Windows.Controls.Primitives
 			set { Select(value == null ? -1 : Items.IndexOf(value), value == null); }
 		}
 
-		/// <summary>Setting a different index raises SelectionChanged (as picking an item does).</summary>
-		public int SelectedIndex
-		{
-			get { return selectedIndex; }
-			set
-			{
-				if (value < -1 || value >= Items.Count)
-					throw new ArgumentOutOfRangeException("value");
-				Select(value, true);
-			}
-		}
-
-		public object SelectedValue { get { return ValueOf(SelectedItem); } }
-		public string SelectedValuePath { get; set; }
-
 		public event SelectionChangedEventHandler SelectionChanged;
-
-		private object ValueOf(object item)
-		{
-			if (item == null || string.IsNullOrEmpty(SelectedValuePath))
-				return item;
-			PropertyInfo p = item.GetType().GetProperty(SelectedValuePath);
-			return p != null ? p.GetValue(item) : null;
-		}
 
 		private void Select(int index, bool allowNone)
 		{
@@ -197,64 +142,14 @@ namespace System.Windows.Controls.Primitives
 
 namespace System.Windows.Controls
 {
-	public enum ClickMode
-	{
-		Release, Press, Hover
-	}
-
-	public enum SelectionMode
-	{
-		Single, Multiple, Extended
-	}
-
 	public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 
 	public partial class Button : ButtonBase
 	{
 	}
 
-	public partial class HyperlinkButton : ButtonBase
-	{
-		public Uri NavigateUri { get; set; }
-		public string TargetName { get; set; }
-
-		/// <summary>Click, then navigation to NavigateUri (recorded by HtmlPage.Window).</summary>
-		protected override void OnClick()
-		{
-			base.OnClick();
-			if (NavigateUri != null)
-				HtmlPage.Window.Navigate(NavigateUri, TargetName ?? "_self");
-		}
-	}
-
 	public partial class CheckBox : ToggleButton
 	{
-	}
-
-	public partial class RadioButton : ToggleButton
-	{
-		public string GroupName { get; set; }
-
-		/// <summary>A radio button is only ever checked by a click; its group's others get unchecked.</summary>
-		protected internal override void OnToggle()
-		{
-			IsChecked = true;
-			Panel panel = Parent as Panel;
-			IEnumerable<RadioButton> group = panel != null ? panel.Children.OfType<RadioButton>() : Enumerable.Empty<RadioButton>();
-			foreach (RadioButton other in group.Where(r => r != this && r.GroupName == GroupName).ToList())
-				other.IsChecked = false;
-		}
-	}
-
-	public partial class Slider : RangeBase
-	{
-		public Orientation Orientation { get; set; } = Orientation.Horizontal;
-		public bool IsDirectionReversed { get; set; }
-	}
-
-	public partial class ProgressBar : RangeBase
-	{
-		public bool IsIndeterminate { get; set; }
 	}
 
 	public sealed partial class ItemCollection : PresentationFrameworkCollection<object>
@@ -319,8 +214,6 @@ namespace System.Windows.Controls
 	[ContentProperty("Items")]
 	public partial class ItemsControl : Control
 	{
-		public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(ItemsControl), null);
-
 		private readonly ItemCollection items = new ItemCollection();
 		private IEnumerable itemsSource;
 		private Panel host;
@@ -370,9 +263,6 @@ namespace System.Windows.Controls
 			UIElement c;
 			return item != null && containers.TryGetValue(item, out c) ? c : null;
 		}
-
-		/// <summary>Stand-in: the element that shows <paramref name="item"/> (null when not shown).</summary>
-		public DependencyObject ContainerFromItem(object item) { return ContainerOf(item); }
 
 		internal virtual void OnItemsChanged()
 		{
@@ -427,44 +317,8 @@ namespace System.Windows.Controls
 	{
 	}
 
-	public partial class ListBox : Selector
-	{
-		public SelectionMode SelectionMode { get; set; }
-
-		internal override UIElement Wrap(object item, FrameworkElement content) { return new ListBoxItem { Content = content }; }
-
-		public void ScrollIntoView(object item)
-		{
-			ScrollViewer viewer = Parent as ScrollViewer;
-			FrameworkElement c = ContainerOf(item) as FrameworkElement;
-			if (viewer != null && c != null)
-				viewer.ScrollToVerticalOffset(c.TransformToVisual(this).Transform(new Point()).Y);
-		}
-	}
-
 	public partial class ComboBox : Selector
 	{
-		private bool isDropDownOpen;
-
-		public double MaxDropDownHeight { get; set; } = double.PositiveInfinity;
-
-		public bool IsDropDownOpen
-		{
-			get { return isDropDownOpen; }
-			set
-			{
-				if (isDropDownOpen == value)
-					return;
-				isDropDownOpen = value;
-				EventHandler h = value ? DropDownOpened : DropDownClosed;
-				if (h != null)
-					h(this, EventArgs.Empty);
-			}
-		}
-
-		public event EventHandler DropDownOpened;
-		public event EventHandler DropDownClosed;
-
 		internal override UIElement Wrap(object item, FrameworkElement content) { return new ComboBoxItem { Content = content }; }
 	}
 }

@@ -1,11 +1,7 @@
-// Stand-in for the Silverlight runtime: colours, brushes, fonts and MediaElement (opens files under Application.SiteFolder).
+// Stand-in for the Silverlight runtime: colours, brushes and MediaElement (opens files under Application.SiteFolder).
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Windows.Markup;
-using System.Windows.Media;
 
 namespace System.Windows.Media
 {
@@ -30,26 +26,15 @@ namespace System.Windows.Media
 		private static Color C(uint argb) { return Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb); }
 		public static Color Black { get { return C(0xFF000000); } }
 		public static Color Blue { get { return C(0xFF0000FF); } }
-		public static Color Brown { get { return C(0xFFA52A2A); } }
-		public static Color Cyan { get { return C(0xFF00FFFF); } }
 		public static Color DarkGray { get { return C(0xFFA9A9A9); } }
 		public static Color Gray { get { return C(0xFF808080); } }
-		public static Color Green { get { return C(0xFF008000); } }
-		public static Color LightGray { get { return C(0xFFD3D3D3); } }
-		public static Color Magenta { get { return C(0xFFFF00FF); } }
-		public static Color Orange { get { return C(0xFFFFA500); } }
-		public static Color Purple { get { return C(0xFF800080); } }
 		public static Color Red { get { return C(0xFFFF0000); } }
 		public static Color Transparent { get { return C(0x00FFFFFF); } }
 		public static Color White { get { return C(0xFFFFFFFF); } }
-		public static Color Yellow { get { return C(0xFFFFFF00); } }
 	}
 
 	public abstract partial class Brush : DependencyObject
 	{
-		public double Opacity { get; set; } = 1;
-		public Transform Transform { get; set; }
-		public Transform RelativeTransform { get; set; }
 	}
 
 	public sealed partial class SolidColorBrush : Brush
@@ -64,68 +49,6 @@ namespace System.Windows.Media
 		public override string ToString() { return Color.ToString(); }
 	}
 
-	public enum BrushMappingMode
-	{
-		Absolute, RelativeToBoundingBox
-	}
-
-	public enum GradientSpreadMethod
-	{
-		Pad, Reflect, Repeat
-	}
-
-	public sealed partial class GradientStop : DependencyObject
-	{
-		public GradientStop() { }
-		public Color Color { get; set; }
-		public double Offset { get; set; }
-	}
-
-	public sealed partial class GradientStopCollection : PresentationFrameworkCollection<GradientStop>
-	{
-	}
-
-	[ContentProperty("GradientStops")]
-	public abstract partial class GradientBrush : Brush
-	{
-		public GradientStopCollection GradientStops { get; set; } = new GradientStopCollection();
-		public BrushMappingMode MappingMode { get; set; } = BrushMappingMode.RelativeToBoundingBox;
-		public GradientSpreadMethod SpreadMethod { get; set; }
-	}
-
-	public sealed partial class LinearGradientBrush : GradientBrush
-	{
-		public LinearGradientBrush() { }
-
-		public LinearGradientBrush(GradientStopCollection gradientStopCollection, double angle)
-		{
-			GradientStops = gradientStopCollection;
-			double r = angle * Math.PI / 180;
-			EndPoint = new Point(Math.Cos(r), Math.Sin(r));
-		}
-
-		public Point StartPoint { get; set; }
-		public Point EndPoint { get; set; } = new Point(1, 1);
-	}
-
-	public sealed partial class RadialGradientBrush : GradientBrush
-	{
-		public Point Center { get; set; } = new Point(0.5, 0.5);
-		public Point GradientOrigin { get; set; } = new Point(0.5, 0.5);
-		public double RadiusX { get; set; } = 0.5;
-		public double RadiusY { get; set; } = 0.5;
-	}
-
-	public enum AlignmentX
-	{
-		Left, Center, Right
-	}
-
-	public enum AlignmentY
-	{
-		Top, Center, Bottom
-	}
-
 	public enum Stretch
 	{
 		None, Fill, Uniform, UniformToFill
@@ -134,8 +57,6 @@ namespace System.Windows.Media
 	public abstract partial class TileBrush : Brush
 	{
 		public Stretch Stretch { get; set; } = Stretch.Fill;
-		public AlignmentX AlignmentX { get; set; } = AlignmentX.Center;
-		public AlignmentY AlignmentY { get; set; } = AlignmentY.Center;
 	}
 
 	public sealed partial class ImageBrush : TileBrush
@@ -145,37 +66,6 @@ namespace System.Windows.Media
 
 	public abstract partial class ImageSource : DependencyObject
 	{
-	}
-
-	public partial class FontFamily
-	{
-		public FontFamily(string familyName)
-		{
-			Source = familyName;
-		}
-
-		public string Source { get; private set; }
-
-		public override bool Equals(object o) { return o is FontFamily && ((FontFamily)o).Source == Source; }
-		public override int GetHashCode() { return Source == null ? 0 : Source.GetHashCode(); }
-		public override string ToString() { return Source; }
-	}
-
-	public sealed partial class DoubleCollection : PresentationFrameworkCollection<double>
-	{
-	}
-
-	public sealed partial class PointCollection : PresentationFrameworkCollection<Point>
-	{
-	}
-
-	public abstract partial class CacheMode : DependencyObject
-	{
-	}
-
-	public sealed partial class BitmapCache : CacheMode
-	{
-		public double RenderAtScale { get; set; } = 1;
 	}
 }
 
@@ -196,13 +86,8 @@ namespace System.Windows.Controls
 
 		public bool AutoPlay { get; set; } = true;
 		public double Volume { get; set; } = 0.5;
-		public double Balance { get; set; }
-		public bool IsMuted { get; set; }
-		public Stretch Stretch { get; set; } = Stretch.Uniform;
 		public TimeSpan Position { get; set; }
 		public Duration NaturalDuration { get; private set; } = Duration.Automatic;
-		public bool CanPause { get { return state != MediaElementState.Closed; } }
-		public bool CanSeek { get { return state != MediaElementState.Closed; } }
 
 		/// <summary>Stand-in only: the local file that was opened, or null.</summary>
 		public string OpenedFile { get; private set; }
@@ -294,12 +179,6 @@ namespace System.Windows.Controls
 		{
 			if (state != MediaElementState.Closed && state != MediaElementState.Opening)
 				CurrentState = MediaElementState.Playing;
-		}
-
-		public void Pause()
-		{
-			if (state == MediaElementState.Playing)
-				CurrentState = MediaElementState.Paused;
 		}
 
 		public void Stop()

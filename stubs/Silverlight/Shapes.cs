@@ -1,19 +1,9 @@
 // Stand-in for the Silverlight runtime: shapes of System.Windows.Shapes.
 using System;
-using System.Linq;
 using System.Windows.Media;
 
 namespace System.Windows.Media
 {
-	public enum PenLineJoin
-	{
-		Miter, Bevel, Round
-	}
-
-	public enum PenLineCap
-	{
-		Flat, Square, Round, Triangle
-	}
 }
 
 namespace System.Windows.Shapes
@@ -27,14 +17,6 @@ namespace System.Windows.Shapes
 		public Brush Fill { get; set; }
 		public Brush Stroke { get; set; }
 		public double StrokeThickness { get; set; } = 1;
-		public DoubleCollection StrokeDashArray { get; set; }
-		public double StrokeDashOffset { get; set; }
-		public PenLineCap StrokeDashCap { get; set; }
-		public PenLineJoin StrokeLineJoin { get; set; }
-		public PenLineCap StrokeStartLineCap { get; set; }
-		public PenLineCap StrokeEndLineCap { get; set; }
-		public double StrokeMiterLimit { get; set; } = 10;
-		public Stretch Stretch { get; set; }
 
 		/// <summary>Box of the shape in its own coordinates.</summary>
 		internal virtual Rect GetGeometryBounds() { return new Rect(0, 0, ActualWidth, ActualHeight); }
@@ -67,29 +49,5 @@ namespace System.Windows.Shapes
 		public double Y2 { get; set; }
 
 		internal override Rect GetGeometryBounds() { return new Rect(new Point(X1, Y1), new Point(X2, Y2)); }
-	}
-
-	public sealed partial class Polygon : Shape
-	{
-		public PointCollection Points { get; set; } = new PointCollection();
-		public FillRule FillRule { get; set; }
-
-		internal override Rect GetGeometryBounds() { return Bounds(Points); }
-
-		internal static Rect Bounds(PointCollection points)
-		{
-			Rect r = Rect.Empty;
-			foreach (Point p in points)
-				r.Union(p);
-			return r;
-		}
-	}
-
-	public sealed partial class Polyline : Shape
-	{
-		public PointCollection Points { get; set; } = new PointCollection();
-		public FillRule FillRule { get; set; }
-
-		internal override Rect GetGeometryBounds() { return Polygon.Bounds(Points); }
 	}
 }

@@ -16,12 +16,6 @@ namespace System.Windows.Threading
 			Application.Guard(a);
 			return new DispatcherOperation();
 		}
-
-		public DispatcherOperation BeginInvoke(Delegate d, params object[] args)
-		{
-			Application.Guard(() => d.DynamicInvoke(args));
-			return new DispatcherOperation();
-		}
 	}
 
 	/// <summary>Work given to BeginInvoke; the stand-in has already run it.</summary>
@@ -83,9 +77,6 @@ namespace System.Windows.Threading
 
 		/// <summary>Virtual time since the clock started (or was reset).</summary>
 		public static TimeSpan Now { get; private set; }
-
-		/// <summary>True while a timer is running.</summary>
-		public static bool HasRunningTimers { get { lock (sync) return timers.Count > 0; } }
 
 		internal static void Schedule(DispatcherTimer t)
 		{

@@ -22,10 +22,9 @@ namespace Cyvavio.Model.Content
 
 		#region Initialization (1)
 
-		public ContentItem(string name, string url, string[] fileNames)
+		public ContentItem(string name, string[] fileNames)
 		{
 			Name = name;
-			Url = url;
 			FileNames = fileNames;
 			Status = ContentStatus.NotLoaded;
 			Files = new Dictionary<string, Stream>();
@@ -33,15 +32,9 @@ namespace Cyvavio.Model.Content
 
 		#endregion
 
-		#region Properties (5)
+		#region Properties (4)
 
 		public string Name { get; private set; }
-
-		/// <summary>
-		/// The address the files are fetched from; each file's address is this plus its name (and,
-		/// for map outlines, their version).
-		/// </summary>
-		public string Url { get; private set; }
 
 		public string[] FileNames { get; private set; }
 

@@ -91,7 +91,7 @@ namespace Cyvavio.Model.Content
 				}
 				else
 				{
-					item = new ContentItem(name, url, files);
+					item = new ContentItem(name, files);
 					foreach (KeyValuePair<string, string> address in addresses)
 						item.Addresses[address.Key] = address.Value;
 					item.Status = files.Length == 0 ? ContentStatus.Loaded : ContentStatus.Loading;

@@ -8,15 +8,6 @@ namespace Cyvavio.Modules.PreGame
 	/// </summary>
 	public class PreGameModule : Module
 	{
-		#region Initialization (1) 
-
-		public PreGameModule()
-			: base()
-		{
-		}
-
-		#endregion Initialization 
-
 		#region Properties (1) 
 
 		/// <summary>

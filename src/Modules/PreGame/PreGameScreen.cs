@@ -66,15 +66,12 @@ namespace Cyvavio.Modules.PreGame
 			root.Children.Add(UserInfoMenu);
 
 			Content = root;
-			CurrentLayout = Layout.Main;
 			UpdateSP();
 		}
 
 		#endregion Initialization 
 
-		#region Properties (6) 
-
-		public Layout CurrentLayout { get; private set; }
+		#region Properties (5) 
 
 		public MapClonePanel MapClonePanel { get; private set; }
 
@@ -102,7 +99,6 @@ namespace Cyvavio.Modules.PreGame
 		/// </summary>
 		public void SetLayout(Layout layout)
 		{
-			CurrentLayout = layout;
 			if(layout == Layout.ProtoShop)
 			{
 				if(!ProtoShopPanel.IsShown)

@@ -1,7 +1,6 @@
 // Replacement for FluxJpeg.Core (outside JPEG library): writes an Image as a baseline JPEG to a stream. The
 // coding itself is done by the StbImageWriteSharp package (ImageWriter.WriteJpg).
 
-using System;
 using System.IO;
 using StbImageWriteSharp;
 
@@ -20,12 +19,12 @@ namespace FluxJpeg.Core.Encoder
 		#region Ctor
 
 		/// <summary>
-		/// quality runs from 1 (smallest file) to 100 (best picture); values outside are clamped.
+		/// quality runs from 1 (smallest file) to 100 (best picture).
 		/// </summary>
 		public JpegEncoder(Image image, int quality, Stream outStream)
 		{
 			this.image = image;
-			this.quality = Math.Max(1, Math.Min(100, quality));
+			this.quality = quality;
 			this.outStream = outStream;
 		}
 
@@ -38,22 +37,20 @@ namespace FluxJpeg.Core.Encoder
 			int w = image.Width;
 			int h = image.Height;
 			byte[][,] raster = image.Raster;
-			int channels = raster.Length;
 
 			// The writer takes the pixels interleaved, row by row.
-			byte[] data = new byte[w * h * channels];
+			byte[] data = new byte[w * h * 3];
 			int i = 0;
 			for (int y = 0; y < h; y++)
 			{
 				for (int x = 0; x < w; x++)
 				{
-					for (int c = 0; c < channels; c++)
+					for (int c = 0; c < 3; c++)
 						data[i++] = raster[c][x, y];
 				}
 			}
 
-			ColorComponents components = image.ColorSpace == ColorSpace.Gray ? ColorComponents.Grey : ColorComponents.RedGreenBlue;
-			new ImageWriter().WriteJpg(data, w, h, components, outStream, quality);
+			new ImageWriter().WriteJpg(data, w, h, ColorComponents.RedGreenBlue, outStream, quality);
 		}
 
 		#endregion

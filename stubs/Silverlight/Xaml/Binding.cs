@@ -16,7 +16,6 @@ namespace System.Windows.Data
 	public partial class Binding
 	{
 		public Binding() { }
-		public Binding(string path) { Path = new PropertyPath(path); }
 
 		public PropertyPath Path { get; set; }
 		public IValueConverter Converter { get; set; }

@@ -11,7 +11,6 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Markup;
 using System.Windows.Media;
-using System.Windows.Media.Animation;
 using System.Windows.Media.Imaging;
 using System.Windows.Resources;
 using System.Xml.Linq;
@@ -57,10 +56,9 @@ namespace System.Windows.Markup
 	internal sealed class XamlLoader
 	{
 		private const string Presentation = "http://schemas.microsoft.com/winfx/2006/xaml/presentation";
-		private const string Presentation2007 = "http://schemas.microsoft.com/client/2007";
 		private const string X = "http://schemas.microsoft.com/winfx/2006/xaml";
-		private static readonly string[] PresentationNamespaces = { "System.Windows", "System.Windows.Controls", "System.Windows.Controls.Primitives", "System.Windows.Documents", "System.Windows.Shapes", "System.Windows.Media", "System.Windows.Media.Animation", "System.Windows.Media.Imaging", "System.Windows.Media.Effects" };
-		private static readonly string[] DefaultContentProperties = { "Children", "Content", "Child", "Inlines", "Items", "KeyFrames", "GradientStops", "Figures", "Segments" };
+		private static readonly string[] PresentationNamespaces = { "System.Windows", "System.Windows.Controls", "System.Windows.Documents", "System.Windows.Shapes", "System.Windows.Media" };
+		private static readonly string[] DefaultContentProperties = { "Children", "Content", "Child", "Inlines", "Items", "Figures", "Segments" };
 		private static readonly Dictionary<string, Type> typeCache = new Dictionary<string, Type>();
 
 		private readonly object eventTarget;
@@ -443,8 +441,6 @@ namespace System.Windows.Markup
 			{
 				case "StaticResource":
 					return Coerce(FindResource(args.Select(a => a.Value).FirstOrDefault()), type, e);
-				case "x:Null":
-					return null;
 				case "Binding":
 					return ParseBinding(text, e);
 				default:
@@ -480,21 +476,6 @@ namespace System.Windows.Markup
 					case "Path":
 						binding.Path = new PropertyPath(a.Value);
 						break;
-					case "Converter":
-						binding.Converter = (IValueConverter)ValueOf(a.Value, typeof(IValueConverter), e);
-						break;
-					case "ConverterParameter":
-						binding.ConverterParameter = IsExtension(a.Value) ? ValueOf(a.Value, typeof(object), e) : a.Value;
-						break;
-					case "Mode":
-						binding.Mode = (BindingMode)Enum.Parse(typeof(BindingMode), a.Value, true);
-						break;
-					case "ElementName":
-						binding.ElementName = a.Value;
-						break;
-					case "Source":
-						binding.Source = ValueOf(a.Value, typeof(object), e);
-						break;
 					default:
 						throw new XamlParseException("Unsupported Binding setting " + a.Key);
 				}
@@ -516,38 +497,16 @@ namespace System.Windows.Markup
 				if (typeCache.TryGetValue(key, out type))
 					return type;
 			}
-			if (ns == Presentation || ns == Presentation2007)
+			if (ns == Presentation)
 			{
 				Assembly standIn = typeof(Application).Assembly;
 				type = PresentationNamespaces.Select(n => standIn.GetType(n + "." + name.LocalName)).FirstOrDefault(t => t != null);
 			}
-			else if (ns == X)
-			{
-				type = Type.GetType("System." + name.LocalName);
-			}
 			else if (ns.StartsWith("clr-namespace:"))
 			{
-				string[] parts = ns.Substring("clr-namespace:".Length).Split(';');
-				string full = parts[0].Trim() + "." + name.LocalName;
-				string asmName = parts.Skip(1).Select(p => p.Trim()).Where(p => p.StartsWith("assembly=")).Select(p => p.Substring(9)).FirstOrDefault();
+				string full = ns.Substring("clr-namespace:".Length).Trim() + "." + name.LocalName;
 				List<Assembly> candidates = new List<Assembly>();
-				if (asmName != null)
-				{
-					Assembly named = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == asmName);
-					if (named == null)
-					{
-						try
-						{
-							named = Assembly.Load(new AssemblyName(asmName));
-						}
-						catch (IOException)
-						{
-						}
-					}
-					if (named != null)
-						candidates.Add(named);
-				}
-				else if (localAssembly != null)
+				if (localAssembly != null)
 					candidates.Add(localAssembly);
 				candidates.AddRange(AppDomain.CurrentDomain.GetAssemblies());
 				type = candidates.Select(a => a.GetType(full)).FirstOrDefault(t => t != null);
@@ -635,12 +594,6 @@ namespace System.Windows.Markup
 				return Convert.ChangeType(Number(text), t, CultureInfo.InvariantCulture);
 			if (t.IsPrimitive || t == typeof(decimal))
 				return Convert.ChangeType(text.Trim(), t, CultureInfo.InvariantCulture);
-			if (t == typeof(TimeSpan))
-				return TimeSpan.Parse(text.Trim(), CultureInfo.InvariantCulture);
-			if (t == typeof(Uri))
-				return new Uri(text.Trim(), UriKind.RelativeOrAbsolute);
-			if (t == typeof(Type))
-				return ResolvePrefixedType(text.Trim(), context);
 			double[] n;
 			if (t == typeof(Thickness))
 			{
@@ -651,16 +604,6 @@ namespace System.Windows.Markup
 			{
 				n = Numbers(text);
 				return n.Length == 1 ? new CornerRadius(n[0]) : new CornerRadius(n[0], n[1], n[2], n[3]);
-			}
-			if (t == typeof(Point))
-			{
-				n = Numbers(text);
-				return new Point(n[0], n[1]);
-			}
-			if (t == typeof(Size))
-			{
-				n = Numbers(text);
-				return new Size(n[0], n[1]);
 			}
 			if (t == typeof(Rect))
 			{
@@ -689,25 +632,7 @@ namespace System.Windows.Markup
 				g.Markup = text;
 				return g;
 			}
-			if (t == typeof(FontFamily))
-				return new FontFamily(text);
-			if (t == typeof(Duration))
-			{
-				string s = text.Trim();
-				return s == "Automatic" ? Duration.Automatic : s == "Forever" ? Duration.Forever : new Duration(TimeSpan.Parse(s, CultureInfo.InvariantCulture));
-			}
-			if (t == typeof(KeyTime))
-				return KeyTime.FromTimeSpan(TimeSpan.Parse(text.Trim(), CultureInfo.InvariantCulture));
-			if (t == typeof(RepeatBehavior))
-			{
-				string s = text.Trim();
-				if (s == "Forever")
-					return RepeatBehavior.Forever;
-				if (s.EndsWith("x"))
-					return new RepeatBehavior(Number(s.Substring(0, s.Length - 1)));
-				return new RepeatBehavior(TimeSpan.Parse(s, CultureInfo.InvariantCulture));
-			}
-			// Named values: a static property of the type or of its plural class (FontWeights, FontStyles, Cursors).
+			// Named values: a static property of the type or of its plural class (FontWeights, Cursors).
 			Type plural = t.Assembly.GetType(t.FullName + "s");
 			foreach (Type holder in new[] { t, plural })
 			{
@@ -715,32 +640,7 @@ namespace System.Windows.Markup
 				if (named != null)
 					return named.GetValue(null);
 			}
-			// Lists of numbers or points ("1 2", "0,0 10,10").
-			MethodInfo add = t.GetMethod("Add", new[] { typeof(double) }) ?? t.GetMethod("Add", new[] { typeof(Point) });
-			if (add != null && t.GetConstructor(Type.EmptyTypes) != null)
-			{
-				object list = Activator.CreateInstance(t);
-				double[] values = Numbers(text);
-				bool points = add.GetParameters()[0].ParameterType == typeof(Point);
-				for (int i = 0; i < values.Length; i += points ? 2 : 1)
-					add.Invoke(list, new object[] { points ? (object)new Point(values[i], values[i + 1]) : values[i] });
-				return list;
-			}
-			MethodInfo parse = t.GetMethod("Parse", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(string) }, null);
-			if (parse != null)
-				return parse.Invoke(null, new object[] { text });
-			ConstructorInfo ctor = t.GetConstructor(new[] { typeof(string) });
-			if (ctor != null)
-				return ctor.Invoke(new object[] { text });
 			throw new XamlParseException("Cannot convert '" + text + "' to " + type.Name + ".");
-		}
-
-		private static Type ResolvePrefixedType(string text, XElement context)
-		{
-			int colon = text.IndexOf(':');
-			XNamespace ns = colon < 0 ? context.GetDefaultNamespace() : context.GetNamespaceOfPrefix(text.Substring(0, colon));
-			XamlLoader resolver = new XamlLoader(null, null, null);
-			return resolver.ResolveType(XName.Get(text.Substring(colon + 1), ns.NamespaceName), context);
 		}
 
 		#endregion

@@ -35,15 +35,6 @@ namespace Cyvavio.Modules.Game.Views
 
 		#endregion
 
-		#region Properties (1)
-
-		public string Message
-		{
-			get { return txtMessage.Text; }
-		}
-
-		#endregion
-
 		#region Methods (4)
 
 		/// <summary>
