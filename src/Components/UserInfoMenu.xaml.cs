@@ -264,6 +264,8 @@ namespace Cyvavio.Components
 				btnRemoveEnemy.Visibility = Visibility.Collapsed;
 				btnIgnore.Visibility = Visibility.Collapsed;
 				btnUnignore.Visibility = Visibility.Collapsed;
+				btnMute.Visibility = Visibility.Collapsed;
+				btnWarn.Visibility = Visibility.Collapsed;
 			}
 		}
 

@@ -285,6 +285,7 @@ namespace Cyvavio.Tests
 				Assert.EndsWith("user/6", LastNavigation);
 				Click(card, "btnWarn");
 			}
+			Assert.Equal(new[] { "txtCln", "rankEloDetails", "donateRep" }, Shown(ShowCard(1, "Commander")));
 			Assert.Equal(warnings + 2, ace.Warnings);
 			ace.Warnings = warnings;
 		}
