@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
-using System.Threading;
+using System.Threading.Tasks;
 using Cyvavio.Service;
 using Cyvavio.Service.MCAdmin;
 using Cyvavio.Service.MCGame;
@@ -184,7 +184,10 @@ namespace GameServer
 			if (answer != null)
 				session.Callback.SendToClient(answer);
 
-			CompletedCall result = new CompletedCall(asyncState);
+			// A completed task is the IAsyncResult of a call already handled.
+			TaskCompletionSource<object> completed = new TaskCompletionSource<object>(asyncState);
+			completed.SetResult(null);
+			IAsyncResult result = completed.Task;
 			if (callback != null)
 				callback(result);
 			return result;
@@ -192,7 +195,7 @@ namespace GameServer
 
 		public void EndSendToService(IAsyncResult result)
 		{
-			if (!(result is CompletedCall))
+			if (!(result is Task<object>))
 				throw new ArgumentException("The result does not come from this server.", "result");
 		}
 
@@ -308,38 +311,6 @@ namespace GameServer
 			/// Where the user is, as the user card shows it.
 			/// </summary>
 			public string Location { get; set; }
-		}
-
-		private class CompletedCall : IAsyncResult
-		{
-			private ManualResetEvent waitHandle;
-
-			public CompletedCall(object asyncState)
-			{
-				AsyncState = asyncState;
-			}
-
-			public object AsyncState { get; private set; }
-
-			public WaitHandle AsyncWaitHandle
-			{
-				get
-				{
-					if (waitHandle == null)
-						waitHandle = new ManualResetEvent(true);
-					return waitHandle;
-				}
-			}
-
-			public bool CompletedSynchronously
-			{
-				get { return true; }
-			}
-
-			public bool IsCompleted
-			{
-				get { return true; }
-			}
 		}
 
 		#endregion
