@@ -1,4 +1,4 @@
-// Stand-in for the game's server: the map editor (opened on a clone of a map) and the data a client loads
+// Stand-in for the game's server: the list of maps, the map editor (opened on a clone of a map) and the data a client loads
 // a game or the editor with.
 using System;
 using System.Collections.Generic;
@@ -51,6 +51,15 @@ namespace GameServer
 			session.EditorMapId = map.Id;
 			session.EditorCloneOptions = options != null ? CopyOf(options) : null;
 			return Ok(map.Id);
+		}
+
+		/// <summary>
+		/// One page of the maps, in the order they were made: PageSize maps from page PageNum
+		/// (the first page is 1).
+		/// </summary>
+		private Response GetMaps(MCEditor.GetMaps msg)
+		{
+			return Ok(World.Maps.OrderBy(m => m.Id).Skip((msg.PageNum - 1) * msg.PageSize).Take(msg.PageSize).Select(ToMapData).ToList());
 		}
 
 		#endregion

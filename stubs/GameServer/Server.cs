@@ -222,6 +222,8 @@ namespace GameServer
 				answer = SignIn(session, (MCGlobal.SignIn)msg);
 			else if (msg is MCEditor.LaunchEditor)
 				answer = LaunchEditor(session, account, (MCEditor.LaunchEditor)msg);
+			else if (msg is MCEditor.GetMaps)
+				answer = GetMaps((MCEditor.GetMaps)msg);
 			else if (msg is GetGamePrerequisites)
 				answer = GetGamePrerequisites(session);
 			else if (msg is MCUser.BuyPCItem)

@@ -136,6 +136,19 @@ namespace System.Windows
 		/// <summary>Stand-in helper: the mouse moves to <paramref name="position"/> (element coordinates); bubbles.</summary>
 		public void RaiseMouseMove(Point position) { Bubble(new MouseEventArgs(this, position), e => e.MouseMove); }
 
+		/// <summary>Stand-in helper: the mouse enters this element at <paramref name="position"/> (element coordinates); does not bubble.</summary>
+		public void RaiseMouseEnter(Point position) { Raise(MouseEnter, new MouseEventArgs(this, position)); }
+
+		/// <summary>Stand-in helper: the mouse leaves this element at <paramref name="position"/> (element coordinates); does not bubble.</summary>
+		public void RaiseMouseLeave(Point position) { Raise(MouseLeave, new MouseEventArgs(this, position)); }
+
+		private void Raise(MouseEventHandler handler, MouseEventArgs args)
+		{
+			args.OriginalSource = this;
+			if (handler != null)
+				Application.Guard(() => handler(this, args));
+		}
+
 		#endregion
 	}
 
