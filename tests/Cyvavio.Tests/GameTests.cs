@@ -13,6 +13,7 @@ using Cyvavio.MapEngine;
 using Cyvavio.Model;
 using Cyvavio.Modules.Game;
 using Cyvavio.Modules.Game.Views;
+using Cyvavio.Modules.PreGame;
 using Cyvavio.Service;
 using GameServer;
 using Xunit;
@@ -93,11 +94,9 @@ namespace Cyvavio.Tests
 				Assert.All(map.MapParts, p => Assert.Null(((AWMapPart)p).PathContainer));
 				Assert.Equal(1, Game.Map.Width);
 
-				MapData source = new MapData { Id = World.WorldMapId, Name = "World", CategoryId = 2 };
-				var panel = TestApp.Model.PreGameModule.PreGameScreen.MapClonePanel;
-				panel.SetMap(source);
-				panel.Show();
-				WaitLoaded(() => FindButton(panel, "Clone").PerformClick());
+				PreGameScreen screen = TestApp.Model.PreGameModule.PreGameScreen;
+				FindButton(screen.HomePanel, "Clone").PerformClick();
+				WaitLoaded(() => FindButton(screen.MapClonePanel, "Clone").PerformClick());
 				FlatMap flat = Assert.IsType<FlatMap>(Game.Map);
 				Assert.True(Game.IsEditor);
 				Assert.Equal("Player's Map", Game.CloneOptions.Name);

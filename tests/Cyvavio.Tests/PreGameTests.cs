@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
@@ -50,12 +49,21 @@ namespace Cyvavio.Tests
 			get { return HtmlPage.Window.Navigations.Count > 0 ? HtmlPage.Window.Navigations.Last().Key.ToString() : null; }
 		}
 
+		// Home's rows: a map's name, its creator and its Clone button; a contact's name and type.
+		static IEnumerable<StackPanel> HomeRows
+		{
+			get { return Screen.HomePanel.Children.OfType<StackPanel>().SelectMany(list => list.Children.OfType<StackPanel>()); }
+		}
+
+		static TextBlock HomeText(string text)
+		{
+			return HomeRows.SelectMany(row => row.Children.OfType<TextBlock>()).First(t => t.Text == text);
+		}
+
 		static MapClonePanel ShowClonePanel(string name)
 		{
-			MapRecord world = World.FindMap(World.WorldMapId);
+			((Button)HomeRows.First(row => row.Children.OfType<TextBlock>().Any(t => t.Text == "World")).Children.Last()).PerformClick();
 			MapClonePanel panel = Screen.MapClonePanel;
-			panel.SetMap(new MapData { Id = world.Id, Name = world.Name, CategoryId = world.CategoryId });
-			panel.Show();
 			Find<TextBox>(panel, "txtNewMapName").Text = name;
 			return panel;
 		}
@@ -71,7 +79,9 @@ namespace Cyvavio.Tests
 			TestApp.SignIn("Player");
 			MapClonePanel panel = ShowClonePanel("Player's Isles");
 			Find<ComboBox>(panel, "comboCategory").SelectedItem = TestApp.Model.MapCategories[1];
-			Find<CheckBox>(panel, "checkCloneUnits").PerformClick();
+			Assert.Equal("World", Find<TextBox>(panel, "txtOriginalMapName").Text);
+			// Without the outlines nothing is downloaded, so the editor is built before the click returns.
+			Find<CheckBox>(panel, "checkCloneMap").PerformClick();
 			try
 			{
 				ClickClone(panel);
@@ -80,9 +90,12 @@ namespace Cyvavio.Tests
 				Assert.False(TestApp.Model.PreGameModule.Loaded);
 				Assert.DoesNotContain(Screen, TestApp.Model.Root.ScreenContainer.Children);
 				Assert.False(panel.IsShown);
-				Assert.True(SpinWait.SpinUntil(() => TestApp.Model.GameModule.GameLoader.GameIsLoaded, TimeSpan.FromSeconds(20)));
+				Assert.True(TestApp.Model.GameModule.GameLoader.GameIsLoaded);
 				Assert.True(TestApp.Model.GameModule.IsEditor);
-				Assert.Equal(new object[] { "Player's Isles", 2, false, true }, new object[] { TestApp.Model.GameModule.MapData.Name, TestApp.Model.GameModule.MapData.CategoryId, TestApp.Model.GameModule.CloneOptions.CloneUnits, TestApp.Model.GameModule.CloneOptions.CloneMap });
+				Assert.Equal(new object[] { "Player's Isles", 2, true, false }, new object[] { TestApp.Model.GameModule.MapData.Name, TestApp.Model.GameModule.MapData.CategoryId, TestApp.Model.GameModule.CloneOptions.CloneUnits, TestApp.Model.GameModule.CloneOptions.CloneMap });
+
+				TestApp.SignIn("Player");
+				Assert.Equal(new[] { "World", "Commander", "Player's Isles", "Player" }, HomeRows.Take(2).SelectMany(row => row.Children.OfType<TextBlock>()).Select(t => t.Text));
 			}
 			finally
 			{
@@ -131,12 +144,14 @@ namespace Cyvavio.Tests
 				ProtoShopPanel shop = Screen.ProtoShopPanel;
 
 				Assert.True(shop.IsShown);
+				Assert.Equal(Visibility.Collapsed, Screen.HomePanel.Visibility);
 				Assert.Equal(new[] { "100", "500", "1500", "50", "250", "800", "300" }, new[] { "txtIncognitoCost1", "txtIncognitoCost2", "txtIncognitoCost3", "txtBoostCost1", "txtBoostCost2", "txtBoostCost3", "txtResetUpgradesCost2" }.Select(n => Find<TextBlock>(shop, n).Text));
 				Assert.All(new[] { "btnIncognito1", "btnIncognito2", "btnIncognito3", "btnBoost1", "btnBoost2", "btnBoost3", "btnResetUpgrades2", "txtIncognitoActive", "txtBoostActive" }, n => Assert.Equal(Visibility.Visible, Find<FrameworkElement>(shop, n).Visibility));
 				Assert.Equal(new[] { "Days left", "4", "Hours left", "50" }, new[] { "txtIncognitoDaysHours", "txtIncognitoTimeLeft", "txtBoostDaysHours", "txtBoostTimeLeft" }.Select(n => Find<System.Windows.Documents.Run>(shop, n).Text));
 
 				Screen.SetLayout(PreGameScreen.Layout.Main);
 				Assert.False(shop.IsShown);
+				Assert.Equal(Visibility.Visible, Screen.HomePanel.Visibility);
 			}
 			finally
 			{
@@ -219,11 +234,15 @@ namespace Cyvavio.Tests
 			}
 		}
 
-		static UserInfoMenu ShowCard(int id, string name, bool incognito = false)
+		// Hovers a name in Home until the card shows, then moves onto the card.
+		static UserInfoMenu ShowCard(string name)
 		{
 			UserInfoMenu card = Screen.UserInfoMenu;
-			card.Show(new UserInfo { Id = id, Name = name, IsIncognito = incognito }, new Point(900, 700));
+			card.RaiseMouseLeave(new Point(5, 5));
+			HomeText(name).RaiseMouseEnter(new Point(900, 700));
 			HostClock.Advance(TimeSpan.FromMilliseconds(800));
+			HomeText(name).RaiseMouseLeave(new Point(900, 700));
+			card.RaiseMouseEnter(new Point(5, 5));
 			Assert.Equal(Visibility.Visible, card.Visibility);
 			return card;
 		}
@@ -234,60 +253,97 @@ namespace Cyvavio.Tests
 		}
 
 		[Fact]
+		public void HoverCardWaitsForTheMouseAndStaysWhileItIsOnTheCard()
+		{
+			TestApp.SignIn("Player");
+			UserInfoMenu card = Screen.UserInfoMenu;
+			HomeText("Newbie").RaiseMouseEnter(new Point(5, 5));
+			HostClock.Advance(TimeSpan.FromMilliseconds(300));
+			HomeText("Newbie").RaiseMouseLeave(new Point(5, 5));
+			HostClock.Advance(TimeSpan.FromMilliseconds(1000));
+			Assert.Equal(Visibility.Collapsed, card.Visibility);
+
+			ShowCard("Newbie");
+			HostClock.Advance(TimeSpan.FromMilliseconds(1000));
+			Assert.Equal(Visibility.Visible, card.Visibility);
+			card.RaiseMouseLeave(new Point(5, 5));
+			HostClock.Advance(TimeSpan.FromMilliseconds(1000));
+			Assert.Equal(Visibility.Collapsed, card.Visibility);
+		}
+
+		[Fact]
 		public void CardFetchesCoalitionEloAndAfkOrLocation()
 		{
 			ServiceConnection veteran = new ServiceConnection(GameConfig.ServiceAddress);
 			veteran.Ready += () => veteran.SendMessage(new MCGlobal.SignIn { Login = "Veteran", Hash = TestApp.HashOf("Veteran") });
 			veteran.Open();
+			MapRecord watchtower = World.CloneMap(World.FindMap(World.WorldMapId), new CloneOptions { Name = "Watchtower", CategoryId = 1 }, World.FindAccount("Sentinel"));
 			try
 			{
 				TestApp.SignIn("Player");
-				UserInfoMenu card = ShowCard(5, "Veteran");
-				Assert.Equal(new Thickness(1024 - 280 - 10, 700 - 170 - 10, 0, 0), card.Margin);
+				Point mouse = HomeText("Veteran").TransformToVisual(null).Transform(new Point(900, 700));
+				UserInfoMenu card = ShowCard("Veteran");
+				Assert.Equal(new Thickness(1024 - 280 - 10, mouse.Y - 170 - 10, 0, 0), card.Margin);
 				Assert.Equal(new[] { "Blue Fox", "1500", "Lobby" }, new[] { Find<TextBlock>(card, "txtCln").Text, ((TextBlock)Find<StackPanel>(card, "rankEloDetails").Children[1]).Text, Find<TextBlock>(card, "txtInfo").Text });
 				Assert.Equal(new[] { "txtCln", "rankEloDetails", "btnRemoveFriend", "btnIgnore", "donateRep" }, Shown(card));
 				Assert.Equal(Visibility.Visible, Find<TextBlock>(card, "txtInfo").Visibility);
 				Find<Image>(card, "imgAvatar").RaiseMouseLeftButtonUp(new Point(5, 5));
 				Assert.EndsWith("user/5", LastNavigation);
 
-				card = ShowCard(4, "Sentinel");
+				card = ShowCard("Sentinel");
 				Assert.Equal(new[] { "Blue Fox", "AFK" }, new[] { Find<TextBlock>(card, "txtCln").Text, Find<TextBlock>(card, "txtInfo").Text });
 				veteran.Close(null);
-				Assert.Equal(Visibility.Collapsed, Find<TextBlock>(ShowCard(5, "Veteran"), "txtInfo").Visibility);
-				card = ShowCard(8, "Newbie");
+				Assert.Equal(Visibility.Collapsed, Find<TextBlock>(ShowCard("Veteran"), "txtInfo").Visibility);
+				card = ShowCard("Newbie");
 				Assert.Equal(new[] { "rankEloDetails", "btnRemoveEnemy", "btnIgnore", "btnDonateRep" }, Shown(card));
 			}
 			finally
 			{
 				veteran.Close(null);
+				World.Maps.Remove(watchtower);
 			}
 		}
 
 		[Fact]
 		public void IncognitoCardIsPlaceholderButStaffSeeAllAndMayWarn()
 		{
-			TestApp.SignIn("Player");
-			HtmlPage.Window.Navigations.Clear();
-			UserInfoMenu card = ShowCard(6, "Shadow", true);
-			Find<Image>(card, "imgAvatar").RaiseMouseLeftButtonUp(new Point(5, 5));
-			Assert.Equal(new object[] { "Incognito", 1000, null, null }, new object[] { Find<TextBlock>(card, "txtCln").Text, card.CurrentUserAdditional.Elo, Find<Image>(card, "imgAvatar").Source, LastNavigation });
-			Assert.Equal(new[] { "txtCln", "btnIgnore", "btnDonateRep" }, Shown(card));
-
-			UserAccount ace = World.FindAccount("Ace");
-			int warnings = ace.Warnings;
-			foreach (string staff in new[] { "Warden", "Commander" })
+			string[] viewers = { "Player", "Warden", "Commander" };
+			foreach (string viewer in viewers)
 			{
-				TestApp.SignIn(staff);
-				card = ShowCard(6, "Shadow", true);
-				Assert.Equal("1450", ((TextBlock)Find<StackPanel>(card, "rankEloDetails").Children[1]).Text);
-				Assert.Equal(new[] { "rankEloDetails", "btnIgnore", "btnWarn", "btnMute", "btnDonateRep" }, Shown(card));
-				Find<Image>(card, "imgAvatar").RaiseMouseLeftButtonUp(new Point(5, 5));
-				Assert.EndsWith("user/6", LastNavigation);
-				Click(card, "btnWarn");
+				World.FindAccount(viewer).Contacts.Add(new Contact { UserId = 6, Type = ContactType.Friend });
 			}
-			Assert.Equal(new[] { "txtCln", "rankEloDetails", "donateRep" }, Shown(ShowCard(1, "Commander")));
-			Assert.Equal(warnings + 2, ace.Warnings);
-			ace.Warnings = warnings;
+			try
+			{
+				TestApp.SignIn("Player");
+				HtmlPage.Window.Navigations.Clear();
+				UserInfoMenu card = ShowCard("Shadow");
+				Find<Image>(card, "imgAvatar").RaiseMouseLeftButtonUp(new Point(5, 5));
+				Assert.Equal(new object[] { "Incognito", 1000, null, null }, new object[] { Find<TextBlock>(card, "txtCln").Text, card.CurrentUserAdditional.Elo, Find<Image>(card, "imgAvatar").Source, LastNavigation });
+				Assert.Equal(new[] { "txtCln", "btnIgnore", "btnDonateRep" }, Shown(card));
+
+				UserAccount ace = World.FindAccount("Ace");
+				int warnings = ace.Warnings;
+				foreach (string staff in new[] { "Warden", "Commander" })
+				{
+					TestApp.SignIn(staff);
+					card = ShowCard("Shadow");
+					Assert.Equal("1450", ((TextBlock)Find<StackPanel>(card, "rankEloDetails").Children[1]).Text);
+					Assert.Equal(new[] { "rankEloDetails", "btnIgnore", "btnWarn", "btnMute", "btnDonateRep" }, Shown(card));
+					Find<Image>(card, "imgAvatar").RaiseMouseLeftButtonUp(new Point(5, 5));
+					Assert.EndsWith("user/6", LastNavigation);
+					Click(card, "btnWarn");
+				}
+				Assert.Equal(new[] { "txtCln", "rankEloDetails", "donateRep" }, Shown(ShowCard("Commander")));
+				Assert.Equal(warnings + 2, ace.Warnings);
+				ace.Warnings = warnings;
+			}
+			finally
+			{
+				foreach (string viewer in viewers)
+				{
+					World.FindAccount(viewer).Contacts.RemoveAll(c => c.UserId == 6);
+				}
+			}
 		}
 
 		[Fact]
@@ -297,7 +353,7 @@ namespace Cyvavio.Tests
 			try
 			{
 				TestApp.SignIn("Player");
-				UserInfoMenu card = ShowCard(5, "Veteran");
+				UserInfoMenu card = ShowCard("Veteran");
 				List<string> steps = new List<string>();
 				foreach (string button in new[] { "btnRemoveFriend", "btnAddEnemy", "btnRemoveEnemy", "btnAddFriend", "btnIgnore", "btnUnignore" })
 				{
@@ -317,26 +373,26 @@ namespace Cyvavio.Tests
 		[Fact]
 		public void ReputationIsGivenOnceAndNotBelowRankTwo()
 		{
-			UserAccount sentinel = World.FindAccount("Sentinel");
+			UserAccount commander = World.FindAccount("Commander");
 			try
 			{
 				TestApp.SignIn("Newbie");
-				Click(ShowCard(4, "Sentinel"), "btnDonateRep");
+				Click(ShowCard("Commander"), "btnDonateRep");
 				Assert.Contains("Rank 2", Answer(true).Message);
-				Assert.Equal(0, sentinel.Rep);
+				Assert.Equal(0, commander.Rep);
 
 				TestApp.SignIn("Player");
-				UserInfoMenu card = ShowCard(4, "Sentinel");
+				UserInfoMenu card = ShowCard("Commander");
 				Click(card, "btnDonateRep");
-				Assert.Equal(new object[] { 1, 1, "1" }, new object[] { sentinel.Rep, card.CurrentUserAdditional.Rep, ((TextBlock)Find<StackPanel>(card, "donateRep").Children[1]).Text });
+				Assert.Equal(new object[] { 1, 1, "1" }, new object[] { commander.Rep, card.CurrentUserAdditional.Rep, ((TextBlock)Find<StackPanel>(card, "donateRep").Children[1]).Text });
 				Assert.Contains("donateRep", Shown(card));
 				Assert.DoesNotContain("btnDonateRep", Shown(card));
 				Assert.Empty(TestApp.OpenDialogs);
 			}
 			finally
 			{
-				sentinel.Rep = 0;
-				World.FindAccount("Player").DonatedRepUserIds.Remove(4);
+				commander.Rep = 0;
+				World.FindAccount("Player").DonatedRepUserIds.Remove(1);
 			}
 		}
 	}
