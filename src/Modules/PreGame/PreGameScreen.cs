@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Input;
 using Cyvavio.Components;
 using Cyvavio.Model;
 using Cyvavio.Modules.PreGame.Views;
