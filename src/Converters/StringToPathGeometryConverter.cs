@@ -55,6 +55,8 @@ namespace Cyvavio.Converters
 					command = text[pos++];
 				else if (command == ' ')
 					throw new FormatException("Path markup must start with a command: " + text);
+				else if (command == 'Z' || command == 'z')
+					throw new FormatException(string.Format("Number after '{0}' at {1} in: {2}", command, pos, text));
 				// Numbers after a move are line points, as the markup rules say.
 				else if (command == 'M')
 					command = 'L';

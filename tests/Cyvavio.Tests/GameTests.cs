@@ -176,6 +176,7 @@ namespace Cyvavio.Tests
 		{
 			TestApp.SignIn("Player");
 			StringToPathGeometryConverter converter = new StringToPathGeometryConverter();
+			Assert.Throws<FormatException>(() => converter.Convert("M0,0 L40,0 40,30 Z 5,5"));
 			List<Path> paths = new List<Path>
 			{
 				new Path { Tag = "1", Data = (Geometry)converter.Convert("M100,100 L600,100 L650,500 L120,550 Z") },
