@@ -124,7 +124,8 @@ namespace Cyvavio.Tests
 			map.Cities.Add(twin);
 			try
 			{
-				Assert.ThrowsAny<ArgumentException>(() => Game.Load());
+				Game.Load();
+				Assert.Contains(TestApp.OpenDialogs, d => d.Message.Contains("same key"));
 			}
 			finally
 			{

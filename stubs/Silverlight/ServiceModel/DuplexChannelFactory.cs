@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.ServiceModel.Channels;
 using System.Threading;
+using System.Windows;
 
 namespace System.ServiceModel
 {
@@ -211,15 +212,11 @@ namespace System.ServiceModel
 			if (Owner.State != CommunicationState.Opened)
 				throw new CommunicationException("The client's channel is " + Owner.State + ".");
 
-			try
-			{
-				return method.Invoke(Target, args);
-			}
-			catch (TargetInvocationException e)
-			{
-				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-				throw;
-			}
+			// As on Silverlight, the app's callback runs as the runtime runs its code: an exception goes to
+			// Application.UnhandledException.
+			object result = null;
+			Application.Guard(() => result = method.Invoke(Target, args));
+			return result;
 		}
 	}
 
