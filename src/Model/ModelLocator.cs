@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
 using Cyvavio.Components;
 using Cyvavio.Model.Content;
 using Cyvavio.Modules.Game;
@@ -104,14 +106,14 @@ namespace Cyvavio.Model
 
 		/// <summary>
 		/// Shows an error to the user in a dialog; the app keeps running. Before the root visual
-		/// exists there is nowhere to show it, so it goes to the debug output.
+		/// exists the message itself becomes the root visual.
 		/// </summary>
 		public void ThrowException(Exception exception)
 		{
 			string message = "An error occurred:".Localize() + Environment.NewLine + exception.Message;
 			if (Root == null)
 			{
-				System.Diagnostics.Debug.WriteLine(message + Environment.NewLine + exception);
+				Application.Current.RootVisual = new TextBlock { Text = message };
 				return;
 			}
 			ModalDialog.ShowMessage(message);

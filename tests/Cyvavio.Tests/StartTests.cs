@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Controls;
 using Cyvavio.Pages;
 using Xunit;
 
@@ -25,13 +26,12 @@ namespace Cyvavio.Tests
 		[Fact]
 		public void MissingHashIsHandledAndShown()
 		{
-			TestApp.SignIn("Player");
 			App app = TestApp.Start(new Dictionary<string, string> { { "Login", "Player" }, { "KonToken", "tok" } });
 
-			// The indexer threw in Startup: the app keeps running and the error reaches the model, which shows it
-			// in the root it holds.
-			Assert.Null(app.RootVisual);
-			Assert.Contains(TestApp.OpenDialogs, d => d.Message.Contains("Hash"));
+			// The indexer threw in Startup, before the root existed: the app keeps running and the error reaches
+			// the model, which shows it as the root visual.
+			Assert.Null(TestApp.Model.Root);
+			Assert.Contains("Hash", Assert.IsType<TextBlock>(app.RootVisual).Text);
 		}
 	}
 }

@@ -60,9 +60,11 @@ namespace Cyvavio.Tests
 			}
 			if (model.Root != null)
 			{
-				// The game's screens outlive the old root: the new root starts without them.
+				// The game's screens outlive the old root: the new root starts without them, and the model holds
+				// no root until the new app makes one.
 				model.GameModule.LoadingScreen.Deinitialize();
 				model.Root.ScreenContainer.Children.Clear();
+				model.Root = null;
 			}
 			if (model.Proxy.Connection != null)
 			{
