@@ -150,6 +150,8 @@ namespace Cyvavio
 				ProtoCoins = info.ProtoCoins,
 				PCItems = new List<UserPCItemData>(info.UserPCItems ?? new List<UserPCItemData>())
 			};
+			model.IsIncognito = info.Alias != null;
+			model.Alias = info.Alias;
 			model.PCItems = new List<PCItemData>(info.PCItems ?? new List<PCItemData>());
 			model.MapCategories = new List<ValueId>(info.MapCategories ?? new List<ValueId>());
 			model.UserModule.Contacts = new List<ContactInfo>(info.Contacts ?? new List<ContactInfo>());

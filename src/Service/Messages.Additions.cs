@@ -302,6 +302,8 @@ namespace Cyvavio.Service {
     [System.Runtime.Serialization.DataContractAttribute(Name="AccountInfo", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
     public class AccountInfo : object, System.ComponentModel.INotifyPropertyChanged {
 
+        private string AliasField;
+
         private System.Collections.Generic.List<Cyvavio.Service.ContactInfo> ContactsField;
 
         private System.Collections.Generic.List<int> DonatedRepUserIdsField;
@@ -325,6 +327,19 @@ namespace Cyvavio.Service {
         private int SPSpentUpgradesField;
 
         private System.Collections.Generic.List<Cyvavio.Service.UserPCItemData> UserPCItemsField;
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Alias {
+            get {
+                return this.AliasField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.AliasField, value) != true)) {
+                    this.AliasField = value;
+                    this.RaisePropertyChanged("Alias");
+                }
+            }
+        }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.List<Cyvavio.Service.ContactInfo> Contacts {

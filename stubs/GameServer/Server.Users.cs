@@ -235,6 +235,7 @@ namespace GameServer
 			{
 				Id = account.Id,
 				Login = account.Login,
+				Alias = IsIncognito(account) ? account.Alias : null,
 				Rank = account.Rank,
 				Position = account.Position,
 				SPSpent = account.SPSpent,

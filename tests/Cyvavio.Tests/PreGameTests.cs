@@ -127,6 +127,7 @@ namespace Cyvavio.Tests
 			try
 			{
 				TestApp.SignIn("Ace");
+				Assert.Equal("Shadow", Screen.PlayerInfoPanel.NameText.Text);
 				Screen.SetLayout(PreGameScreen.Layout.ProtoShop);
 				ProtoShopPanel shop = Screen.ProtoShopPanel;
 
