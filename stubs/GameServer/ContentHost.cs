@@ -1,6 +1,7 @@
 // Stand-in for the game's server: serves the content files (map outlines, ...) over HTTP at the content
 // address. A map's outlines are asked for as maps/{mapId}/<file>; a cloned map uses the files of the map it
-// was cloned from. Everything else is the file at the same path under the content folder.
+// was cloned from. A map's images (background parts, tiles, mini map: any .jpg under maps/{mapId}/) are one
+// blank placeholder, Content/blank.jpg. Everything else is the file at the same path under the content folder.
 using System;
 using System.IO;
 using System.Net;
@@ -86,6 +87,8 @@ namespace GameServer
 			int mapId;
 			if (parts.Length > 2 && parts[0] == "maps" && int.TryParse(parts[1], out mapId))
 			{
+				if (requestPath.EndsWith(".jpg", StringComparison.OrdinalIgnoreCase))
+					return Path.Combine(server.ContentFolder, "blank.jpg");
 				int contentMapId = server.ContentMapIdOf(mapId);
 				if (contentMapId == 0)
 					return null;

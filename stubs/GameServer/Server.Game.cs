@@ -124,6 +124,9 @@ namespace GameServer
 				PrototypeName = map.PrototypeName,
 				VersionPaths = map.VersionPaths,
 				VersionBackground = map.VersionBackground,
+				UseTiles = map.UseTiles,
+				BackgroundWidth = map.BackgroundWidth,
+				BackgroundHeight = map.BackgroundHeight,
 				CountriesCount = map.Countries.Count,
 				DateCreated = map.DateCreated,
 				DateModified = map.DateCreated

@@ -205,7 +205,8 @@ namespace GameServer
 		/// <summary>
 		/// The world map: three parts of 1000 x 1500 side by side. Its outlines (MapPaths1..3.xaml,
 		/// and MapPaths.xaml for the flat view) place each country by its id; Frostisle is disabled
-		/// and a no-go outline lies between Eastmark and Westholm.
+		/// and a no-go outline lies between Eastmark and Westholm. Its background (3000 x 1500, in
+		/// tiles) is served as blank placeholders.
 		/// </summary>
 		private MapRecord NewWorldMap()
 		{
@@ -223,7 +224,10 @@ namespace GameServer
 				Height = 1500,
 				ContentMapId = WorldMapId,
 				VersionPaths = 1,
-				VersionBackground = 0,
+				VersionBackground = 1,
+				UseTiles = true,
+				BackgroundWidth = 3000,
+				BackgroundHeight = 1500,
 				PathThickness = 1.5,
 				PathColor = "#FF3C3C3C",
 				DateCreated = new DateTime(2012, 1, 1, 0, 0, 0, DateTimeKind.Utc)
@@ -393,6 +397,12 @@ namespace GameServer
 		public int VersionPaths { get; set; }
 
 		public int VersionBackground { get; set; }
+
+		public bool UseTiles { get; set; }
+
+		public int BackgroundWidth { get; set; }
+
+		public int BackgroundHeight { get; set; }
 
 		public double PathThickness { get; set; }
 

@@ -67,6 +67,7 @@ namespace Cyvavio.Tests
 
 				Map map = Assert.IsType<Map>(Game.Map);
 				Assert.Equal(6, map.MapParts.Count);
+				Assert.Equal(new object[] { TilesLoadingMethod.Uri, new Point(6, 3) }, new object[] { map.TilesLoadingMethod, map.TilesCount });
 				Assert.Equal(2, Game.Countries[1].CountryPath.Paths.Count);
 				Assert.Equal(4, Game.Countries[2].CountryPath.Paths.Count);
 				Assert.All(Game.Countries[5].CountryPath.Paths, p => Assert.Same(CountryPath.DisabledBrush, p.Fill));
