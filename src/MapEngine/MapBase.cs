@@ -50,7 +50,6 @@ namespace Cyvavio.MapEngine
 		private readonly Dictionary<Layer, Canvas[]> layerContainers = new Dictionary<Layer, Canvas[]>();
 		private readonly Dictionary<LayerMouseAction, List<MouseSubscription>> subscriptions = new Dictionary<LayerMouseAction, List<MouseSubscription>>();
 		private readonly Dictionary<Point, Image> loadedTiles = new Dictionary<Point, Image>();
-		private readonly ReadOnlyDictionary<Point, Image> readOnlyLoadedTiles;
 
 		private double mapWidth = 1;
 		private double mapHeight = 1;
@@ -113,7 +112,6 @@ namespace Cyvavio.MapEngine
 		protected MapBase()
 		{
 			readOnlyLayers = new ReadOnlyDictionary<int, ILayer>(layers);
-			readOnlyLoadedTiles = new ReadOnlyDictionary<Point, Image>(loadedTiles);
 
 			foreach (LayerMouseAction action in Enum.GetValues(typeof(LayerMouseAction)))
 				subscriptions.Add(action, new List<MouseSubscription>());
@@ -1023,15 +1021,6 @@ namespace Cyvavio.MapEngine
 		public bool TilesVisible
 		{
 			get { return TilesLoadingMethod != TilesLoadingMethod.None && TilesCount.X >= 1 && TilesCount.Y >= 1 && scale >= tilesVisibilityLevel; }
-		}
-
-		/// <summary>
-		/// The tile images on the map, keyed by (column in MapContainer, row): on a map that wraps
-		/// around, column c + columns is column c on the second copy.
-		/// </summary>
-		public ReadOnlyDictionary<Point, Image> LoadedTiles
-		{
-			get { return readOnlyLoadedTiles; }
 		}
 
 		/// <summary>

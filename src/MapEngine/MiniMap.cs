@@ -25,7 +25,6 @@ namespace Cyvavio.MapEngine
 		private readonly Rectangle visibleAreaWrapped;
 		private readonly Dictionary<string, FrameworkElement> markers = new Dictionary<string, FrameworkElement>();
 		private readonly Dictionary<string, Point> markerPositions = new Dictionary<string, Point>();
-		private readonly ReadOnlyDictionary<string, FrameworkElement> readOnlyMarkers;
 
 		private IMap map;
 
@@ -39,29 +38,12 @@ namespace Cyvavio.MapEngine
 			set { image.Source = value; }
 		}
 
-		/// <summary>
-		/// The markers by key.
-		/// </summary>
-		public ReadOnlyDictionary<string, FrameworkElement> Markers
-		{
-			get { return readOnlyMarkers; }
-		}
-
-		/// <summary>
-		/// The rectangle round the part of the map on the screen, in mini map coordinates (on a map
-		/// that wraps around it may reach past the right edge).
-		/// </summary>
-		public Rect VisibleArea
-		{ get; private set; }
-
 		#endregion
 
 		#region Initialization
 
 		public MiniMap()
 		{
-			readOnlyMarkers = new ReadOnlyDictionary<string, FrameworkElement>(markers);
-
 			// The size it has unless its container gives another.
 			Width = 200;
 			Height = 100;
@@ -222,14 +204,12 @@ namespace Cyvavio.MapEngine
 		{
 			if (map == null)
 			{
-				VisibleArea = Rect.Empty;
 				visibleArea.Visibility = visibleAreaWrapped.Visibility = Visibility.Collapsed;
 				return;
 			}
 
 			Point topLeft = ToMiniMap(map.Position);
 			Point size = ToMiniMap(map.VisibleAreaSize);
-			VisibleArea = new Rect(topLeft.X, topLeft.Y, size.X, size.Y);
 
 			double beyond = map.IsFlat ? 0 : topLeft.X + size.X - ActualWidth;
 

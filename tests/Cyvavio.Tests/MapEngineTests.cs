@@ -247,30 +247,28 @@ namespace Cyvavio.Tests
 			m.TilesCount = new Point(6, 3);
 			m.TileOverlap = 1.25;
 			m.TileVersions = new Dictionary<string, int> { { "0_0.jpg", 4 } };
-			Assert.Empty(map.LoadedTiles);
+			Func<List<Image>> tiles = () => map.MapParts.SelectMany(p => p.TilesContainer.Children.OfType<Image>()).ToList();
+			Func<int, string, Image> tileIn = (part, name) => map.MapParts[part].TilesContainer.Children.OfType<Image>().Single(t => ((BitmapImage)t.Source).UriSource.ToString() == "http://localhost/maps/1/background/" + name);
+			Assert.Empty(tiles());
 
 			m.Scale = 1;
-			Assert.Equal(12, map.LoadedTiles.Count);
-			Image tile = map.LoadedTiles[new Point(1, 0)];
-			Assert.Equal("http://localhost/maps/1/background/1_0.jpg?version=0", ((BitmapImage)tile.Source).UriSource.ToString());
-			Assert.Same(map.MapParts[0].TilesContainer, tile.Parent);
+			Assert.Equal(12, tiles().Count);
+			Image tile = tileIn(0, "1_0.jpg?version=0");
 			Assert.Equal(500, Canvas.GetLeft(tile));
 			Assert.Equal(501.25, tile.Width);
 
 			m.Position = new Point(2900, 366);
-			Image wrapped = map.LoadedTiles[new Point(6, 1)];
-			Assert.Equal("http://localhost/maps/1/background/0_1.jpg?version=0", ((BitmapImage)wrapped.Source).UriSource.ToString());
-			Assert.Equal("http://localhost/maps/1/background/0_0.jpg?version=4", ((BitmapImage)map.LoadedTiles[new Point(6, 0)].Source).UriSource.ToString());
-			Assert.Same(map.MapParts[3].TilesContainer, wrapped.Parent);
+			Image wrapped = tileIn(3, "0_1.jpg?version=0");
+			Assert.NotNull(tileIn(3, "0_0.jpg?version=4"));
 			Assert.Equal(0, Canvas.GetLeft(wrapped));
 
 			m.CleanUpLoadedTiles();
-			Assert.Empty(map.LoadedTiles);
+			Assert.Empty(tiles());
 			Assert.Null(wrapped.Parent);
 			m.ReloadTiles();
-			Assert.Equal(9, map.LoadedTiles.Count);
+			Assert.Equal(9, tiles().Count);
 			m.Scale = 0.55;
-			Assert.All(map.LoadedTiles.Values, t => Assert.Equal(Visibility.Collapsed, t.Visibility));
+			Assert.All(tiles(), t => Assert.Equal(Visibility.Collapsed, t.Visibility));
 		}
 
 		[Fact]
@@ -282,6 +280,7 @@ namespace Cyvavio.Tests
 			mini.SetMap(m);
 			Border a = new Border { Width = 10, Height = 10 }, b = new Border();
 
+			Canvas markers = ((Canvas)mini.Content).Children.OfType<Canvas>().Single();
 			mini.AddMarker(a, "a", new Point(1500, 750));
 			Assert.Equal(new Point(95, 45), new Point(Canvas.GetLeft(a), Canvas.GetTop(a)));
 			mini.MoveMarker("a", new Point(300, 150));
@@ -289,17 +288,15 @@ namespace Cyvavio.Tests
 			mini.AddMarker(b, "b", new Point(0, 0));
 			mini.RemoveMarker("a");
 			Assert.Null(a.Parent);
-			Assert.Equal(new[] { "b" }, mini.Markers.Keys);
+			Assert.Same(b, Assert.Single(markers.Children));
 			mini.RemoveAllMarkers();
-			Assert.Null(b.Parent);
-			Assert.Empty(mini.Markers);
+			Assert.Empty(markers.Children);
 
 			m.Scale = 1;
 			m.Position = new Point(2900, 366);
-			Assert.Equal(2900 / 15.0, mini.VisibleArea.X, 9);
-			Assert.Equal(366 / 15.0, mini.VisibleArea.Y, 9);
-			Assert.Equal(1024 / 15.0, mini.VisibleArea.Width, 9);
 			Rectangle[] boxes = ((Canvas)mini.Content).Children.OfType<Rectangle>().ToArray();
+			Assert.Equal(2900 / 15.0, Canvas.GetLeft(boxes[0]), 9);
+			Assert.Equal(366 / 15.0, Canvas.GetTop(boxes[0]), 9);
 			Assert.Equal(200 - 2900 / 15.0, boxes[0].Width, 9);
 			Assert.Equal((2900 + 1024 - 3000) / 15.0, boxes[1].Width, 9);
 			Assert.Equal(Visibility.Visible, boxes[1].Visibility);
