@@ -68,6 +68,7 @@ namespace Cyvavio.Tests
 
 				Map map = Assert.IsType<Map>(Game.Map);
 				Assert.Equal(6, map.MapParts.Count);
+				Assert.Equal(new object[] { TilesLoadingMethod.Uri, new Point(6, 3) }, new object[] { map.TilesLoadingMethod, map.TilesCount });
 				Assert.Equal(2, Game.Countries[1].CountryPath.Paths.Count);
 				Assert.Equal(4, Game.Countries[2].CountryPath.Paths.Count);
 				Assert.All(Game.Countries[5].CountryPath.Paths, p => Assert.Same(CountryPath.DisabledBrush, p.Fill));
@@ -123,7 +124,8 @@ namespace Cyvavio.Tests
 			map.Cities.Add(twin);
 			try
 			{
-				Assert.ThrowsAny<ArgumentException>(() => Game.Load());
+				Game.Load();
+				Assert.Contains(TestApp.OpenDialogs, d => d.Message.Contains("same key"));
 			}
 			finally
 			{
@@ -175,6 +177,7 @@ namespace Cyvavio.Tests
 		{
 			TestApp.SignIn("Player");
 			StringToPathGeometryConverter converter = new StringToPathGeometryConverter();
+			Assert.Throws<FormatException>(() => converter.Convert("M0,0 L40,0 40,30 Z 5,5"));
 			List<Path> paths = new List<Path>
 			{
 				new Path { Tag = "1", Data = (Geometry)converter.Convert("M100,100 L600,100 L650,500 L120,550 Z") },
