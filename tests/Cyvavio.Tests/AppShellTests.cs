@@ -5,9 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
-using System.Windows.Threading;
 using Cyvavio.Components;
-using Cyvavio.Modules.PreGame;
 using Cyvavio.Service;
 using Xunit;
 
@@ -98,30 +96,6 @@ namespace Cyvavio.Tests
 			Assert.Contains("Clicked too hard", dialog.Message);
 			dialog.OKButton.PerformClick();
 			Assert.Empty(TestApp.OpenDialogs);
-		}
-
-		[Fact]
-		public void PayStationAndProfileOpenInBrowser()
-		{
-			TestApp.SignIn("Player");
-			PreGameScreen screen = TestApp.Model.PreGameModule.PreGameScreen;
-			IList<KeyValuePair<Uri, string>> navigations = HtmlPage.Window.Navigations;
-
-			screen.SetLayout(PreGameScreen.Layout.ProtoShop);
-			((Button)screen.ProtoShopPanel.FindName("btnAddProtoCoins2")).PerformClick();
-			Assert.Equal(new KeyValuePair<Uri, string>(new Uri(GameConfig.SiteAddress + "paystation"), "_blank"), navigations.Last());
-
-			UserInfoMenu card = screen.UserInfoMenu;
-			UIElement avatar = (UIElement)((FrameworkElement)card.FindName("imgAvatar")).Parent;
-			card.Show(new UserInfo { Id = 5, Name = "Veteran" }, new Point(10, 10));
-			HostClock.Advance(TimeSpan.FromSeconds(1));
-			avatar.RaiseMouseLeftButtonUp(new Point(5, 5));
-			Assert.Equal(new Uri(GameConfig.SiteAddress + "user/5"), navigations.Last().Key);
-
-			int count = navigations.Count;
-			card.Show(new UserInfo { Id = 6, Name = "Shadow", IsIncognito = true }, new Point(10, 10));
-			avatar.RaiseMouseLeftButtonUp(new Point(5, 5));
-			Assert.Equal(count, navigations.Count);
 		}
 
 		[Fact]

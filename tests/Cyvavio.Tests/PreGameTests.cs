@@ -225,7 +225,7 @@ namespace Cyvavio.Tests
 
 				HtmlPage.Window.Navigations.Clear();
 				Click(shop, "btnAddProtoCoins2");
-				Assert.EndsWith("paystation", LastNavigation);
+				Assert.Equal(new KeyValuePair<Uri, string>(new Uri(GameConfig.SiteAddress + "paystation"), "_blank"), HtmlPage.Window.Navigations.Last());
 			}
 			finally
 			{
@@ -289,7 +289,7 @@ namespace Cyvavio.Tests
 				Assert.Equal(new[] { "txtCln", "rankEloDetails", "btnRemoveFriend", "btnIgnore", "donateRep" }, Shown(card));
 				Assert.Equal(Visibility.Visible, Find<TextBlock>(card, "txtInfo").Visibility);
 				Find<Image>(card, "imgAvatar").RaiseMouseLeftButtonUp(new Point(5, 5));
-				Assert.EndsWith("user/5", LastNavigation);
+				Assert.Equal(GameConfig.SiteAddress + "user/5", LastNavigation);
 
 				card = ShowCard("Sentinel");
 				Assert.Equal(new[] { "Blue Fox", "AFK" }, new[] { Find<TextBlock>(card, "txtCln").Text, Find<TextBlock>(card, "txtInfo").Text });
