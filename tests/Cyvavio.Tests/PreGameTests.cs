@@ -62,7 +62,7 @@ namespace Cyvavio.Tests
 
 		static MapClonePanel ShowClonePanel(string name)
 		{
-			((Button)HomeRows.First(row => row.Children.OfType<TextBlock>().Any(t => t.Text == "World")).Children.Last()).PerformClick();
+			((Button)((StackPanel)HomeText("World").Parent).Children.Last()).PerformClick();
 			MapClonePanel panel = Screen.MapClonePanel;
 			Find<TextBox>(panel, "txtNewMapName").Text = name;
 			return panel;
