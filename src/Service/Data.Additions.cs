@@ -2,7 +2,7 @@ namespace Cyvavio.Service {
     using System.Runtime.Serialization;
     
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="ActiveRecordOfMapDataCGxnkJlm", Namespace="http://schemas.datacontract.org/2004/07/DLib.Data.ActiveRecord")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ActiveRecordOfMapDataCGxnkJlm")]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(MySqlActiveRecordOfMapDataCGxnkJlm))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(AWActiveRecordOfMapDataCGxnkJlm))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(MapData))]
@@ -18,22 +18,22 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="MySqlActiveRecordOfMapDataCGxnkJlm", Namespace="http://schemas.datacontract.org/2004/07/DLib.Data.ActiveRecord")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MySqlActiveRecordOfMapDataCGxnkJlm")]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(AWActiveRecordOfMapDataCGxnkJlm))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(MapData))]
     public class MySqlActiveRecordOfMapDataCGxnkJlm : ActiveRecordOfMapDataCGxnkJlm {
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="AWActiveRecordOfMapDataCGxnkJlm", Namespace="http://schemas.datacontract.org/2004/07/atWar.Data")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AWActiveRecordOfMapDataCGxnkJlm")]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(MapData))]
     public class AWActiveRecordOfMapDataCGxnkJlm : MySqlActiveRecordOfMapDataCGxnkJlm {
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="VictoryConditionData", Namespace="http://schemas.datacontract.org/2004/07/atWar.Data")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="VictoryConditionData")]
     public class VictoryConditionData : AWActiveRecordOfVictoryConditionDataCGxnkJlm {
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="MapSettingsData", Namespace="http://schemas.datacontract.org/2004/07/atWar.Data")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MapSettingsData")]
     public class MapSettingsData : object, System.ComponentModel.INotifyPropertyChanged {
 
         private string PathColorField;
@@ -76,7 +76,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="MapPermissionData", Namespace="http://schemas.datacontract.org/2004/07/atWar.Data")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MapPermissionData")]
     public class MapPermissionData : object, System.ComponentModel.INotifyPropertyChanged {
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -89,7 +89,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="BugReportData", Namespace="http://schemas.datacontract.org/2004/07/atWar.Data")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="BugReportData")]
     public class BugReportData : object, System.ComponentModel.INotifyPropertyChanged {
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -102,7 +102,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="UnitData", Namespace="http://schemas.datacontract.org/2004/07/atWar.Data")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UnitData")]
     public class UnitData : object, System.ComponentModel.INotifyPropertyChanged {
 
         private int IdField;
@@ -160,7 +160,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="UnitRoleData", Namespace="http://schemas.datacontract.org/2004/07/atWar.Data")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UnitRoleData")]
     public class UnitRoleData : object, System.ComponentModel.INotifyPropertyChanged {
 
         private int IdField;
@@ -188,7 +188,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="UnitSoundData", Namespace="http://schemas.datacontract.org/2004/07/atWar.Data")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UnitSoundData")]
     public class UnitSoundData : object, System.ComponentModel.INotifyPropertyChanged {
 
         private int IdField;
@@ -216,7 +216,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="UnitIconData", Namespace="http://schemas.datacontract.org/2004/07/atWar.Data")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UnitIconData")]
     public class UnitIconData : object, System.ComponentModel.INotifyPropertyChanged {
 
         private int IdField;
@@ -244,7 +244,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="PCItemData", Namespace="http://schemas.datacontract.org/2004/07/atWar.Data")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="PCItemData")]
     public class PCItemData : object, System.ComponentModel.INotifyPropertyChanged {
 
         private int CostField;
@@ -317,7 +317,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="UserPCItemData", Namespace="http://schemas.datacontract.org/2004/07/atWar.Data")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UserPCItemData")]
     public class UserPCItemData : object, System.ComponentModel.INotifyPropertyChanged {
 
         private System.DateTime ActiveToField;

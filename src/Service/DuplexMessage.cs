@@ -2,7 +2,7 @@ namespace Cyvavio.Service {
     using System.Runtime.Serialization;
     
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="DuplexMessage", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DuplexMessage")]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(EchoDuplexMessage))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Response))]
     public class DuplexMessage : object, System.ComponentModel.INotifyPropertyChanged {
@@ -17,7 +17,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="EchoDuplexMessage", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="EchoDuplexMessage")]
     public class EchoDuplexMessage : DuplexMessage {
 
         private int StateField;
@@ -36,7 +36,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="Response", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="Response")]
     public class Response : DuplexMessage {
 
         private Cyvavio.Service.ResponseCode CodeField;
@@ -85,7 +85,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="ResponseCode", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ResponseCode")]
     public enum ResponseCode : int {
 
         [System.Runtime.Serialization.EnumMemberAttribute()]

@@ -2,7 +2,7 @@ namespace Cyvavio.Service.MCAdmin {
     using System.Runtime.Serialization;
     
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="MCAdmin.MuteUser", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MCAdmin.MuteUser")]
     public class MuteUser : Cyvavio.Service.EchoDuplexMessage {
 
         private int ChannelIdField;
@@ -51,7 +51,7 @@ namespace Cyvavio.Service.MCAdmin {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="MCAdmin.WarnUser", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MCAdmin.WarnUser")]
     public class WarnUser : Cyvavio.Service.EchoDuplexMessage {
 
         private int UserIdField;

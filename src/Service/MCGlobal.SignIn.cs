@@ -4,7 +4,7 @@ namespace Cyvavio.Service {
     
     public partial class MCGlobal {
 
-        [System.Runtime.Serialization.DataContractAttribute(Name="MCGlobal.SignIn", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+        [System.Runtime.Serialization.DataContractAttribute(Name="MCGlobal.SignIn")]
         public class SignIn : Cyvavio.Service.EchoDuplexMessage {
 
             private string HashField;

@@ -2,7 +2,7 @@ namespace Cyvavio.Service {
     using System.Runtime.Serialization;
     
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="MCUser", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MCUser")]
     public class MCUser : object, System.ComponentModel.INotifyPropertyChanged {
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -14,7 +14,7 @@ namespace Cyvavio.Service {
             }
         }
 
-        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.GetAdditionalUserInfo", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.GetAdditionalUserInfo")]
         public class GetAdditionalUserInfo : Cyvavio.Service.EchoDuplexMessage {
 
             private int UserIdField;
@@ -33,7 +33,7 @@ namespace Cyvavio.Service {
             }
         }
 
-        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.AddFriend", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.AddFriend")]
         public class AddFriend : Cyvavio.Service.EchoDuplexMessage {
 
             private bool IsEnemyField;
@@ -82,7 +82,7 @@ namespace Cyvavio.Service {
             }
         }
 
-        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.RemoveFriend", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.RemoveFriend")]
         public class RemoveFriend : Cyvavio.Service.EchoDuplexMessage {
 
             private bool IsEnemyField;
@@ -116,7 +116,7 @@ namespace Cyvavio.Service {
             }
         }
 
-        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.AddIgnore", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.AddIgnore")]
         public class AddIgnore : Cyvavio.Service.EchoDuplexMessage {
 
             private int UserIdField;
@@ -150,7 +150,7 @@ namespace Cyvavio.Service {
             }
         }
 
-        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.RemoveIgnore", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.RemoveIgnore")]
         public class RemoveIgnore : Cyvavio.Service.EchoDuplexMessage {
 
             private int UserIdField;
@@ -169,7 +169,7 @@ namespace Cyvavio.Service {
             }
         }
 
-        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.DonateRep", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.DonateRep")]
         public class DonateRep : Cyvavio.Service.EchoDuplexMessage {
 
             private int UserIdField;
@@ -188,7 +188,7 @@ namespace Cyvavio.Service {
             }
         }
 
-        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.BuyPCItem", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.BuyPCItem")]
         public class BuyPCItem : Cyvavio.Service.EchoDuplexMessage {
 
             private int PCItemIdField;
@@ -207,7 +207,7 @@ namespace Cyvavio.Service {
             }
         }
 
-        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.BuyIncognitoMode", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+        [System.Runtime.Serialization.DataContractAttribute(Name="MCUser.BuyIncognitoMode")]
         public class BuyIncognitoMode : Cyvavio.Service.EchoDuplexMessage {
 
             private string AliasField;

@@ -2,7 +2,7 @@ namespace Cyvavio.Service.MSGame {
     using System.Runtime.Serialization;
     
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="MSGame.GamePrerequisites", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MSGame.GamePrerequisites")]
     public class GamePrerequisites : object, System.ComponentModel.INotifyPropertyChanged {
 
         private System.Collections.Generic.List<Cyvavio.Service.CityData> CitiesDataField;
@@ -225,7 +225,7 @@ namespace Cyvavio.Service.MSGame {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="GameInfo", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="GameInfo")]
     public class GameInfo : object, System.ComponentModel.INotifyPropertyChanged {
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -238,7 +238,7 @@ namespace Cyvavio.Service.MSGame {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="GameSettings", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="GameSettings")]
     public class GameSettings : object, System.ComponentModel.INotifyPropertyChanged {
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;

@@ -2,11 +2,11 @@ namespace Cyvavio.Service {
     using System.Runtime.Serialization;
     
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="SortOrder", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SortOrder")]
     public enum SortOrder : int {
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="UserInfo", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UserInfo")]
     public class UserInfo : object, System.ComponentModel.INotifyPropertyChanged {
 
         private int IdField;
@@ -64,7 +64,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="AdditionalUserInfo", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AdditionalUserInfo")]
     public class AdditionalUserInfo : object, System.ComponentModel.INotifyPropertyChanged {
 
         private string CoalitionField;
@@ -152,7 +152,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="ContactInfo", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ContactInfo")]
     public class ContactInfo : object, System.ComponentModel.INotifyPropertyChanged {
 
         private string LastSeenTextField;
@@ -210,7 +210,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="ScenarioInfo", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ScenarioInfo")]
     public class ScenarioInfo : object, System.ComponentModel.INotifyPropertyChanged {
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -223,7 +223,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="TroopInfo", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TroopInfo")]
     public class TroopInfo : object, System.ComponentModel.INotifyPropertyChanged {
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -236,7 +236,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="UnitInfo", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UnitInfo")]
     public class UnitInfo : object, System.ComponentModel.INotifyPropertyChanged {
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -249,7 +249,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="ValueId", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ValueId")]
     public class ValueId : object, System.ComponentModel.INotifyPropertyChanged {
 
         private int IdField;
@@ -299,7 +299,7 @@ namespace Cyvavio.Service {
         }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="AccountInfo", Namespace="http://schemas.datacontract.org/2004/07/atWar.Messages")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AccountInfo")]
     public class AccountInfo : object, System.ComponentModel.INotifyPropertyChanged {
 
         private string AliasField;

@@ -116,7 +116,7 @@ namespace Cyvavio.Tests
 		}
 
 		[Fact]
-		public void DuplicateIdInServerDataThrows()
+		public void DuplicateIdInServerDataIsShown()
 		{
 			TestApp.SignIn("Player");
 			MapRecord map = TestApp.Server.World.FindMap(World.WorldMapId);
