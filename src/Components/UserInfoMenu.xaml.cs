@@ -424,16 +424,17 @@ namespace Cyvavio.Components
 					return;
 				}
 
+				int userId = CurrentUser.Id;
 				UIPanel.proxy.SendEchoMessage(
-					new DonateRep { UserId = CurrentUser.Id },
+					new DonateRep { UserId = userId },
 					(response) => {
 						// On success the id is recorded so the button disappears, and the shown
-						// Rep count goes up by one. Buttons are refreshed whatever the response
-						// code.
+						// Rep count goes up by one while the card still shows that user. Buttons
+						// are refreshed whatever the response code.
 						if (response.Code == ResponseCode.OK)
 						{
-							UIPanel.model.UserModule.DonatedRepUserIds.Add(this.CurrentUser.Id);
-							if (CurrentUserAdditional != null)
+							UIPanel.model.UserModule.DonatedRepUserIds.Add(userId);
+							if (CurrentUserAdditional != null && CurrentUser.Id == userId)
 								CurrentUserAdditional.Rep++;
 						}
 
