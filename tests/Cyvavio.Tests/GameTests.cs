@@ -182,7 +182,8 @@ namespace Cyvavio.Tests
 			{
 				new Path { Tag = "1", Data = (Geometry)converter.Convert("M100,100 L600,100 L650,500 L120,550 Z") },
 				new Path { Data = (Geometry)converter.Convert("M1100,800 L1700,820 C1750,950 1720,1150 1650,1300") },
-				new Path { Tag = "2", Data = (Geometry)converter.Convert("M700,200 L1300,200 L1350,700 L720,650 Z") }
+				new Path { Tag = "2", Data = (Geometry)converter.Convert("M700,200 L1300,200 L1350,700 L720,650 Z") },
+				new Path { Tag = "3", Data = (Geometry)converter.Convert("M0,0 L200,0 L200,300 Z") }
 			};
 
 			Canvas flat = (Canvas)XamlReader.Load(MapExporter.ExportAsFlat(paths, 3000, 1500.5));
@@ -196,7 +197,9 @@ namespace Cyvavio.Tests
 			MapExporter.ExportAsParts(paths, 1000, 1500, 20, r => parts = r);
 			Assert.Empty(TestApp.Model.Root.PathsExportContainer.Children);
 			Canvas[] canvases = parts.Select(x => (Canvas)XamlReader.Load(x)).ToArray();
-			Assert.Equal(new object[] { "1", "2" }, canvases[0].Children.OfType<Path>().Select(p => p.Tag));
+			Assert.Equal(new object[] { "1", "2", "3" }, canvases[0].Children.OfType<Path>().Select(p => p.Tag));
+			Path corner = canvases[0].Children.OfType<Path>().Single(p => "3".Equals(p.Tag));
+			Assert.Equal(new Rect(0, 0, 200, 300), MapHelper.GetFigureBounds((Geometry)converter.Convert(corner.Data.ToString())));
 			Path part2 = canvases[1].Children.OfType<Path>().Single(p => "2".Equals(p.Tag));
 			Assert.Equal(new Rect(-300, 200, 650, 500), MapHelper.GetFigureBounds((Geometry)converter.Convert(part2.Data.ToString())));
 			Assert.Equal(new Rect(-0.5, 0, 1000, 1500), ((RectangleGeometry)canvases[2].Clip).Rect);

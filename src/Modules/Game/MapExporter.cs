@@ -123,9 +123,9 @@ namespace Cyvavio.Modules.Game
                                         if (xFull || p || (isFirst && spXFull != false))
                                         {
                                             var nonExtPoint = new Point(Math.Round(ls.Point.X - visibleRect.X), Math.Round(ls.Point.Y));
-                                            // A start point of 0,0 is the marker for "not set
-                                            // yet".
-                                            if (subGeom.StartPoint.X == 0 && subGeom.StartPoint.Y == 0)
+                                            // Without the original start point, the start is
+                                            // not set until the first point is written.
+                                            if (!spXFull && subGeom.Segments.Count == 0)
                                             {
                                                 if (pLine != null || !spXFull)
                                                 {
@@ -329,9 +329,9 @@ namespace Cyvavio.Modules.Game
                     tileBitmap.Invalidate();
                     if (i == 3)
                     {
-                        // The second render draws the map's left edge at partWidth - partsOverlap,
-                        // so the start of the map reappears at the right end of part 3.
-                        tileTranslateTransform.X = partWidth - partsOverlap;
+                        // The second render draws the map's left edge where the map ends in this
+                        // part, so the start of the map reappears at the right end of part 3.
+                        tileTranslateTransform.X = sourceWidth - sourceRect.X;
                         tileBitmap.Render(sourceElement, tileTransformGroup);
                         tileBitmap.Invalidate();
                     }

@@ -226,7 +226,7 @@ namespace Cyvavio.Modules.Game.Views
                         AWMapPart mp1 = (map as Map).MapParts[index] as AWMapPart;
                         AWMapPart mp2 = (map as Map).MapParts[index + 3] as AWMapPart;
 
-					    if(GameConfig.LoadMapBackground && game.MapData.Id != 0 && game.MapData.VersionBackground > 0)
+					    if(GameConfig.LoadMapBackground && game.MapData.Id != 0 && game.MapData.VersionBackground > 0 && (game.CloneOptions == null || game.CloneOptions.CloneBackground))
 					    {
 						    string i = string.Format("part{0}.jpg", index + 1);
 						    // v stays 0 when there is no version entry, giving for example
@@ -246,11 +246,15 @@ namespace Cyvavio.Modules.Game.Views
 					    }
 
 					    // The keys MapPaths1.xaml to MapPaths3.xaml match the files requested in
-					    // loadContent.
-					    StreamReader sr = new StreamReader(model.ContentManager[ContentName.Map.ToString()].Files["MapPaths" + (index + 1) + ".xaml"]);
-					    string xaml = sr.ReadToEnd();
-					    sr.Close();
-					    sr.Dispose();					
+					    // loadContent. When the clone options leave them out, the parts get empty outlines.
+					    string xaml = "<Canvas xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\"/>";
+					    if (game.CloneOptions == null || game.CloneOptions.CloneMap)
+					    {
+						    StreamReader sr = new StreamReader(model.ContentManager[ContentName.Map.ToString()].Files["MapPaths" + (index + 1) + ".xaml"]);
+						    xaml = sr.ReadToEnd();
+						    sr.Close();
+						    sr.Dispose();
+					    }
 
 					    Canvas paths = (Canvas)XamlReader.Load(xaml);
                         mp1.Children.Add(paths);
@@ -262,6 +266,15 @@ namespace Cyvavio.Modules.Game.Views
                         mp2.Children.Add(paths2);
 					    mp2.PathContainer = paths2;
 				    }
+                }
+                else
+                {
+                    // A map that is not stored has no outlines; each part gets an empty canvas.
+                    foreach (AWMapPart mp in (map as Map).MapParts)
+                    {
+                        mp.PathContainer = new Canvas();
+                        mp.Children.Add(mp.PathContainer);
+                    }
                 }
 			}
 			else
