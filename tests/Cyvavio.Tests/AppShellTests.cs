@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Cyvavio.Tests
 {
-	// Issue 5: the app shell's jobs (music, unhandled errors, the site's pages) and its dialogs.
+	// The app shell's jobs (music, unhandled errors, the site's pages) and its dialogs.
 	public class AppShellTests
 	{
 		[Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Cyvavio.Tests
 {
-	// Issue 4: the connection and sign-in, through the proxy ModelLocator holds.
+	// The connection and sign-in, through the proxy ModelLocator holds.
 	public class ConnectionTests
 	{
 		[Fact]

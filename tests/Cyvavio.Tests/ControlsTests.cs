@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Cyvavio.Tests
 {
-	// Issue 9: controls and media, each made as the app makes it.
+	// Controls and media, each made as the app makes it.
 	public class ControlsTests
 	{
 		private static List<Image> Images(DependencyObject d)

@@ -21,7 +21,7 @@ using Path = System.Windows.Shapes.Path;
 
 namespace Cyvavio.Tests
 {
-	// Issue 7: loading a game, defence lines, map export and city markers.
+	// Loading a game, defence lines, map export and city markers.
 	public class GameTests
 	{
 		private static GameModule Game

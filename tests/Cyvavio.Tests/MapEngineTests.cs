@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Cyvavio.Tests
 {
-	// Issue 6: the map engine, through a six-part map built as GameLoader builds it (3000 x 1500 on a 1024 x 768 screen).
+	// The map engine, through a six-part map built as GameLoader builds it (3000 x 1500 on a 1024 x 768 screen).
 	public class MapEngineTests
 	{
 		private const double MinScale = 768.0 / 1500;

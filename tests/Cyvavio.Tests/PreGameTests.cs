@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Cyvavio.Tests
 {
-	// Issue 8: the pre-game screen's clone panel, shop and user card, used as a user would.
+	// The pre-game screen's clone panel, shop and user card, used as a user would.
 	public class PreGameTests
 	{
 		static World World

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Cyvavio.Tests
 {
-	// Issue 2: the start, through App as the host stand-in runs it.
+	// The start, through App as the host stand-in runs it.
 	public class StartTests
 	{
 		[Fact]
