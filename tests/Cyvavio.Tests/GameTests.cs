@@ -76,14 +76,14 @@ namespace Cyvavio.Tests
 				Assert.Equal("nogo", ((AWMapPart)map.MapParts[1]).NoGoZone.Tag);
 				Assert.Equal("nogo", ((AWMapPart)map.MapParts[4]).NoGoZone.Tag);
 				Assert.Equal(new[] { 1, 2, 4, 5, 6, 7, 8, 9 }, map.Layers.Keys.OrderBy(k => k));
-				Assert.Equal(0.93, map.Layers[4].Settings.MaxMapScale);
-				Assert.Equal(0.4, map.Layers[9].Settings.VisibilityLevelStart);
-				Assert.Equal(0.7, map.Layers[6].Settings.VisibilityLevelEnd);
-				Assert.All(Game.Cities.Values, c => Assert.Same(c.Marker, map.Layers[4].LayerObjects[c.Id]));
+				Assert.Equal(0.93, map.Layers[MapLayers.CityMarkers].Settings.MaxMapScale);
+				Assert.Equal(0.4, map.Layers[MapLayers.DefenceLines].Settings.VisibilityLevelStart);
+				Assert.Equal(0.7, map.Layers[MapLayers.TinyTroopMarkers].Settings.VisibilityLevelEnd);
+				Assert.All(Game.Cities.Values, c => Assert.Same(c.Marker, map.Layers[MapLayers.CityMarkers].LayerObjects[c.Id]));
 				Assert.True(Game.Cities[11].Marker.BothIsCapital);
 				TroopSelectionLO selection = Game.MapController.TroopSelectionLO, selection2 = Game.MapController.TroopSelection2LO;
 				Assert.NotEqual(selection.BothId, selection2.BothId);
-				Assert.Same(selection2, map.Layers[4].LayerObjects[selection2.BothId]);
+				Assert.Same(selection2, map.Layers[MapLayers.CityMarkers].LayerObjects[selection2.BothId]);
 				Assert.False(selection.BothVisible);
 				Assert.True(TestApp.Model.Root.ScreenContainer.Children.Contains(Game.MapScreen));
 
@@ -146,7 +146,7 @@ namespace Cyvavio.Tests
 			DefenceLine line = new DefenceLine(a, b);
 
 			line.IsEnabled = true;
-			Assert.Same(line.LO, Game.Map.Layers[9].LayerObjects[101]);
+			Assert.Same(line.LO, Game.Map.Layers[MapLayers.DefenceLines].LayerObjects[101]);
 			Assert.Equal(Colors.Red, ((SolidColorBrush)line.LO.BothStroke).Color);
 			Assert.Equal(new Point(100, 100), line.LO.BothPointA);
 			Assert.Equal(new Point(300, 200), ((LineLO)line.LO.Copy).BothPointB);
@@ -160,7 +160,7 @@ namespace Cyvavio.Tests
 			CombatMarkerLO marker = line.CombatMarker;
 			line.ShowCombatMarker();
 			Assert.Same(marker, line.CombatMarker);
-			Assert.Same(marker, Game.Map.Layers[7].LayerObjects.Values.Single());
+			Assert.Same(marker, Game.Map.Layers[MapLayers.CombatMarkers].LayerObjects.Values.Single());
 			Assert.Equal(new Point(300, 70), marker.BothCenterPosition);
 			Assert.Equal(288, Canvas.GetLeft(marker));
 			Assert.Equal(12, ((CombatMarkerLO)marker.Copy).BothArmySize);
@@ -168,8 +168,8 @@ namespace Cyvavio.Tests
 			line.IsEnabled = false;
 			line.DestroyCombatMarker();
 			Assert.Null(line.LO);
-			Assert.Empty(Game.Map.Layers[9].LayerObjects);
-			Assert.Empty(Game.Map.Layers[7].LayerObjects);
+			Assert.Empty(Game.Map.Layers[MapLayers.DefenceLines].LayerObjects);
+			Assert.Empty(Game.Map.Layers[MapLayers.CombatMarkers].LayerObjects);
 		}
 
 		[Fact]

@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using Cyvavio.MapEngine;
+using Cyvavio.Modules.Game;
 using Cyvavio.Modules.Game.Views;
 using Xunit;
 
@@ -34,9 +35,9 @@ namespace Cyvavio.Tests
 			m.InitMap();
 			m.TilesVisibilityLevel = 0.6;
 			m.MaxScale = 1.25;
-			m.AddLayer(5, new LayerSettings() { MaxMapScale = 0.93, VisibilityLevelStart = 0.7, InitIgnoreFadeOutOpacity = true }, new TroopMarkersLayerEvents());
-			m.AddLayer(6, new LayerSettings() { VisibilityLevelEnd = 0.7, VisibilityLevelStart = 0.2, InitIgnoreFadeOutOpacity = true }, new TinyTroopMarkersLayerEvents());
-			m.AddLayer(7, new LayerSettings() { MaxMapScale = 0.93, VisibilityLevelStart = 0.2 }, new CombatMarkersLayerEvents());
+			m.AddLayer(MapLayers.TroopMarkers, new LayerSettings() { MaxMapScale = 0.93, VisibilityLevelStart = 0.7, InitIgnoreFadeOutOpacity = true }, new TroopMarkersLayerEvents());
+			m.AddLayer(MapLayers.TinyTroopMarkers, new LayerSettings() { VisibilityLevelEnd = 0.7, VisibilityLevelStart = 0.2, InitIgnoreFadeOutOpacity = true }, new TinyTroopMarkersLayerEvents());
+			m.AddLayer(MapLayers.CombatMarkers, new LayerSettings() { MaxMapScale = 0.93, VisibilityLevelStart = 0.2 }, new CombatMarkersLayerEvents());
 			return map;
 		}
 
@@ -125,7 +126,7 @@ namespace Cyvavio.Tests
 		{
 			Map map = Build();
 			IMap m = map;
-			ILayer troops = m.Layers[5], tiny = m.Layers[6];
+			ILayer troops = m.Layers[MapLayers.TroopMarkers], tiny = m.Layers[MapLayers.TinyTroopMarkers];
 			CombatMarkerLO marker = new CombatMarkerLO { BothId = 1, BothCenterPosition = new Point(1500, 750) };
 			troops.AddLayerObject(marker);
 
@@ -166,7 +167,7 @@ namespace Cyvavio.Tests
 		{
 			Map map = Build();
 			IMap m = map;
-			ILayer layer = m.Layers[7];
+			ILayer layer = m.Layers[MapLayers.CombatMarkers];
 			List<LayerObject> added = new List<LayerObject>(), removed = new List<LayerObject>();
 			layer.LayerObjectAdded += added.Add;
 			layer.LayerObjectRemoved += removed.Add;
@@ -211,7 +212,7 @@ namespace Cyvavio.Tests
 			Map map = Build();
 			IMap m = map;
 			CombatMarkerLO marker = new CombatMarkerLO { BothId = 1, BothCenterPosition = new Point(1500, 750) };
-			m.Layers[7].AddLayerObject(marker);
+			m.Layers[MapLayers.CombatMarkers].AddLayerObject(marker);
 			List<object> downs = new List<object>(), enters = new List<object>();
 			Action<CombatMarkerLO> onDown = downs.Add, onEnter = enters.Add;
 			Action<TroopSelectionLO> onTroop = downs.Add;

@@ -83,11 +83,11 @@ namespace Cyvavio.Modules.Game
                         LO.BothStroke = new SolidColorBrush(Owner.Color);
                         Redraw();
 
-                        model.GameModule.Map.Layers[9].AddLayerObject(LO);
+                        model.GameModule.Map.Layers[MapLayers.DefenceLines].AddLayerObject(LO);
                     }
                     else if (!isEnabled && LO != null)
                     {
-                        model.GameModule.Map.Layers[9].RemoveLayerObject(LO.BothId);
+                        model.GameModule.Map.Layers[MapLayers.DefenceLines].RemoveLayerObject(LO.BothId);
                         LO = null;
                     }
                 }
@@ -123,14 +123,14 @@ namespace Cyvavio.Modules.Game
                 CombatMarker.BothCenterPosition = LineCenter;
                 CombatMarker.BothArmySize = troopA.Count + troopB.Count;
 
-                model.GameModule.Map.Layers[7].AddLayerObject(CombatMarker);
+                model.GameModule.Map.Layers[MapLayers.CombatMarkers].AddLayerObject(CombatMarker);
             }
         }
         public void DestroyCombatMarker()
         {
             if (CombatMarker != null)
             {
-                model.GameModule.Map.Layers[7].RemoveLayerObject(CombatMarker.BothId);
+                model.GameModule.Map.Layers[MapLayers.CombatMarkers].RemoveLayerObject(CombatMarker.BothId);
                 CombatMarker = null;
             }
         }

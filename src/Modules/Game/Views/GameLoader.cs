@@ -470,17 +470,17 @@ namespace Cyvavio.Modules.Game.Views
 		/// </summary>
 		private void addLayers()
 		{
-			map.AddLayer(8, new LayerSettings() { VisibilityLevelStart = 0 }, new TroopRangesLayerEvents());
-			map.AddLayer(9, new LayerSettings() { VisibilityLevelStart = 0.4 }, new DefenceLinesLayerEvents());
-			map.AddLayer(1, new LayerSettings() { VisibilityLevelStart = 0.4 }, new RoutesLayerEvents());
-			map.AddLayer(2, new LayerSettings() { MaxMapScale = 1, InitOpacity = 1 }, new CountryLabelsLayerEvents());
-			map.AddLayer(4, new LayerSettings() { MaxMapScale = 0.93, VisibilityLevelStart = 0.4, InitOpacity = 1, InitIgnoreFadeOutOpacity = true }, new CityMarkersLayerEvents());
-			map.AddLayer(5, new LayerSettings() { MaxMapScale = 0.93, VisibilityLevelStart = 0.7, InitIgnoreFadeOutOpacity = true }, new TroopMarkersLayerEvents());
-			map.AddLayer(6, new LayerSettings() { VisibilityLevelEnd = 0.7, VisibilityLevelStart = 0.2, InitIgnoreFadeOutOpacity = true }, new TinyTroopMarkersLayerEvents());
-			map.AddLayer(7, new LayerSettings() { MaxMapScale = 0.93, VisibilityLevelStart = 0.2 }, new CombatMarkersLayerEvents());
+			map.AddLayer(MapLayers.TroopRanges, new LayerSettings() { VisibilityLevelStart = 0 }, new TroopRangesLayerEvents());
+			map.AddLayer(MapLayers.DefenceLines, new LayerSettings() { VisibilityLevelStart = 0.4 }, new DefenceLinesLayerEvents());
+			map.AddLayer(MapLayers.Routes, new LayerSettings() { VisibilityLevelStart = 0.4 }, new RoutesLayerEvents());
+			map.AddLayer(MapLayers.CountryLabels, new LayerSettings() { MaxMapScale = 1, InitOpacity = 1 }, new CountryLabelsLayerEvents());
+			map.AddLayer(MapLayers.CityMarkers, new LayerSettings() { MaxMapScale = 0.93, VisibilityLevelStart = 0.4, InitOpacity = 1, InitIgnoreFadeOutOpacity = true }, new CityMarkersLayerEvents());
+			map.AddLayer(MapLayers.TroopMarkers, new LayerSettings() { MaxMapScale = 0.93, VisibilityLevelStart = 0.7, InitIgnoreFadeOutOpacity = true }, new TroopMarkersLayerEvents());
+			map.AddLayer(MapLayers.TinyTroopMarkers, new LayerSettings() { VisibilityLevelEnd = 0.7, VisibilityLevelStart = 0.2, InitIgnoreFadeOutOpacity = true }, new TinyTroopMarkersLayerEvents());
+			map.AddLayer(MapLayers.CombatMarkers, new LayerSettings() { MaxMapScale = 0.93, VisibilityLevelStart = 0.2 }, new CombatMarkersLayerEvents());
 
 			if (model.GameModule.IsEditor)
-				map.AddLayer(10, new LayerSettings(), new EditorLayerEvents());
+				map.AddLayer(MapLayers.Editor, new LayerSettings(), new EditorLayerEvents());
 		}
 
 		/// <summary>
@@ -616,13 +616,13 @@ namespace Cyvavio.Modules.Game.Views
 			troopSelection.BothId = model.GameModule.NextTempIndex;
 			troopSelection.BothVisible = false;
 			troopSelection.BothBrush = new SolidColorBrush(game.MapController.RouteColor);
-			map.Layers[4].AddLayerObject(troopSelection);
+			map.Layers[MapLayers.CityMarkers].AddLayerObject(troopSelection);
 
 			TroopSelectionLO troopSelection2 = new TroopSelectionLO();
 			troopSelection2.BothId = model.GameModule.NextTempIndex;
 			troopSelection2.BothVisible = false;
 			troopSelection2.BothBrush = new SolidColorBrush(game.MapController.RouteColor);
-			map.Layers[4].AddLayerObject(troopSelection2);
+			map.Layers[MapLayers.CityMarkers].AddLayerObject(troopSelection2);
 
 			model.GameModule.MapController.TroopSelectionLO = troopSelection;
 			model.GameModule.MapController.TroopSelection2LO = troopSelection2;
@@ -635,7 +635,7 @@ namespace Cyvavio.Modules.Game.Views
 				// City labels start hidden and fully transparent.
 				city.Marker.BothLabelVisible = false;
 				city.Marker.BothLabelOpacity = 0;
-				map.Layers[4].AddLayerObject(city.Marker);
+				map.Layers[MapLayers.CityMarkers].AddLayerObject(city.Marker);
 			}
 		}
 		#endregion
