@@ -34,7 +34,7 @@ namespace Cyvavio
                     MediaElement soundFile = new MediaElement();
                     model.Root.MusicContainer.Children.Add(soundFile);
                     // For example, a setting of 7 gives a volume of 0.7.
-                    soundFile.Volume = (double)(model.Settings.MusicVolume / 10d);
+                    soundFile.Volume = model.Settings.MusicVolume / 10d;
                     soundFile.AutoPlay = false;
                     soundFile.MediaOpened += (ss, ee) =>
                     {

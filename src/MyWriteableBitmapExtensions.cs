@@ -39,7 +39,6 @@ namespace Cyvavio
         {
             int width = bmp.PixelWidth;
             int height = bmp.PixelHeight;
-            int[] p = bmp.Pixels;
             byte[][,] raster = new byte[3][,];
             raster[0] = new byte[width, height];
             raster[1] = new byte[width, height];

@@ -233,8 +233,7 @@ namespace Cyvavio.Modules.Game.Views
 		{
 			// The clone starts from XAML defaults, and its settings arrive through the Both
 			// setters.
-			CityMarkerLO clone = new CityMarkerLO(true);
-			return clone;
+			return new CityMarkerLO(true);
 		}
 	}
 }
