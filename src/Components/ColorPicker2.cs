@@ -52,12 +52,12 @@ namespace Cyvavio.Components
 
 			if(colors != null && colors.Count > 0)
 			{
-				int binc = 0;
+				int drawnCount = 0;
 				foreach(Color c in colors)
 				{
 					// With MaxColors 6 and ten colours where the ninth is selected, seven swatches
 					// are drawn.
-					if (binc >= MaxColors && !(SelectedColor != null && c == SelectedColor))
+					if (drawnCount >= MaxColors && !(SelectedColor != null && c == SelectedColor))
 						continue;
 					else
 					{
@@ -87,7 +87,7 @@ namespace Cyvavio.Components
 
 						Children.Add(colorBox);
 						
-						binc++;
+						drawnCount++;
 					}
 				}
 			}

@@ -25,12 +25,12 @@ namespace Cyvavio.Converters
 		public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
 		{
 			var result = (Visibility)value;
-			var value2 = result == Visibility.Visible;
+			var visible = result == Visibility.Visible;
 
 			if (parameter != null)
-				value2 = !value2;
+				visible = !visible;
 
-			return value2;
+			return visible;
 		}
 	}
 

@@ -89,13 +89,13 @@ namespace Cyvavio.Modules.Game
                             };
                             // The original start point is kept only when it lies inside the
                             // extended rect.
-                            bool spXFull = extendedRect.Contains(origSubpath.StartPoint);
-                            if (spXFull)
+                            bool startInside = extendedRect.Contains(origSubpath.StartPoint);
+                            if (startInside)
                             {
                                 subGeom.StartPoint = new Point(Math.Round(origSubpath.StartPoint.X - visibleRect.X), Math.Round(origSubpath.StartPoint.Y));
                             }
                             LineSegment pLine = null;
-                            bool p = false;
+                            bool lastInside = false;
                             for (int j = 0; j < origSubpath.Segments.Count; j++)
                             {
                                 var ls = origSubpath.Segments[j] as LineSegment;
@@ -116,18 +116,18 @@ namespace Cyvavio.Modules.Game
                                     // Consecutive duplicate points are skipped.
                                     if (pLine == null || pLine.Point != ls.Point)
                                     {
-                                        bool xFull = extendedRect.Contains(ls.Point);
+                                        bool pointInside = extendedRect.Contains(ls.Point);
                                         // A point is written if it is inside the rect, or if the
                                         // previous written point was inside. The second case keeps
                                         // the line that leaves the rect up to its outside end.
-                                        if (xFull || p || (isFirst && spXFull != false))
+                                        if (pointInside || lastInside || (isFirst && startInside))
                                         {
                                             var nonExtPoint = new Point(Math.Round(ls.Point.X - visibleRect.X), Math.Round(ls.Point.Y));
                                             // Without the original start point, the start is
                                             // not set until the first point is written.
-                                            if (!spXFull && subGeom.Segments.Count == 0)
+                                            if (!startInside && subGeom.Segments.Count == 0)
                                             {
-                                                if (pLine != null || !spXFull)
+                                                if (pLine != null || !startInside)
                                                 {
                                                     // Entering from outside, the previous outside point
                                                     // becomes the start, so the line crossing into the
@@ -144,17 +144,17 @@ namespace Cyvavio.Modules.Game
                                             {
                                                 subGeom.Segments.Add(new LineSegment { Point = nonExtPoint });
                                             }
-                                            if (xFull && pLine != null && !p)
+                                            if (pointInside && pLine != null && !lastInside)
                                             {
                                                 // The start is already set here, so the outside
                                                 // point before the crossing is inserted ahead of the
                                                 // point just added.
                                                 subGeom.Segments.Insert(subGeom.Segments.Count > 0 ? subGeom.Segments.Count - 1 : 0, new LineSegment { Point = new Point(Math.Round(pLine.Point.X - visibleRect.X), Math.Round(pLine.Point.Y)) });
                                             }
-                                            // p records whether the last written point was inside,
+                                            // lastInside records whether the last written point was inside,
                                             // which lets the next point close the line leaving the
                                             // rect.
-                                            p = xFull;
+                                            lastInside = pointInside;
                                         }
                                         pLine = ls;
                                     }

@@ -228,14 +228,14 @@ namespace Cyvavio.Modules.Game.Views
 
 					    if(GameConfig.LoadMapBackground && game.MapData.Id != 0 && game.MapData.VersionBackground > 0 && (game.CloneOptions == null || game.CloneOptions.CloneBackground))
 					    {
-						    string i = string.Format("part{0}.jpg", index + 1);
+						    string ipath = string.Format("part{0}.jpg", index + 1);
 						    // v stays 0 when there is no version entry, giving for example
 						    // "background/part1.jpg?version=0".
 						    int v = 0;
 						    if(game.ContentVersions != null)
-							    game.ContentVersions.TryGetValue(i, out v);
+							    game.ContentVersions.TryGetValue(ipath, out v);
 
-						    BitmapImage bg = new BitmapImage(new Uri(string.Format("{0}background/{1}?version={2}", GameConfig.GetContentUrlString(ContentName.MapVersions, game.MapData.Id, game.MapData.VersionPaths), i, v), UriKind.Absolute));
+						    BitmapImage bg = new BitmapImage(new Uri(string.Format("{0}background/{1}?version={2}", GameConfig.GetContentUrlString(ContentName.MapVersions, game.MapData.Id, game.MapData.VersionPaths), ipath, v), UriKind.Absolute));
 
 						    mp1.BackgroundImage.Source = mp2.BackgroundImage.Source = bg;
 					    }
@@ -364,7 +364,7 @@ namespace Cyvavio.Modules.Game.Views
 				map.TilesCount = game.MapHelper.GetTilesCount(game.MapData.BackgroundWidth, game.MapData.BackgroundHeight);
 				// 5 background pixels converted to map units. For example, width 2000 with
 				// background width 8000 gives 1.25.
-				map.TileOverlap = 5 * ((double)game.MapData.Width / (double)game.MapData.BackgroundWidth);
+				map.TileOverlap = 5 * ((double)game.MapData.Width / game.MapData.BackgroundWidth);
 				map.TileVersions = game.ContentVersions;
 			}
 			else
@@ -489,7 +489,7 @@ namespace Cyvavio.Modules.Game.Views
 		/// </summary>
 		private void fixPathGeometry()
 		{
-			StringToPathGeometryConverter CG = new StringToPathGeometryConverter();
+			StringToPathGeometryConverter converter = new StringToPathGeometryConverter();
 			if (!map.IsFlat)
 			{
 				foreach (AWMapPart mp in (map as Map).MapParts)
@@ -499,7 +499,7 @@ namespace Cyvavio.Modules.Game.Views
 						if (child is Path)
 						{
 							Path path = child as Path;
-							path.Data = (Geometry)CG.Convert(path.Data.ToString());
+							path.Data = (Geometry)converter.Convert(path.Data.ToString());
 						}
 					}
 				}
@@ -515,7 +515,7 @@ namespace Cyvavio.Modules.Game.Views
 						string data = path.Data.ToString();
 
 						if(!string.IsNullOrWhiteSpace(data))
-							path.Data = (Geometry)CG.Convert(data);
+							path.Data = (Geometry)converter.Convert(data);
 					}
 				}
 			}
