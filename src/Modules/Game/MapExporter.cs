@@ -123,22 +123,13 @@ namespace Cyvavio.Modules.Game
                                         if (pointInside || lastInside || (isFirst && startInside))
                                         {
                                             var nonExtPoint = new Point(Math.Round(ls.Point.X - visibleRect.X), Math.Round(ls.Point.Y));
-                                            // Without the original start point, the start is
-                                            // not set until the first point is written.
+                                            // Without the original start point, the start is set when the first
+                                            // point is written: entering from outside, the previous outside point
+                                            // becomes the start, so the line crossing into the rect is kept.
                                             if (!startInside && subGeom.Segments.Count == 0)
                                             {
-                                                if (pLine != null || !startInside)
-                                                {
-                                                    // Entering from outside, the previous outside point
-                                                    // becomes the start, so the line crossing into the
-                                                    // rect is kept.
-                                                    subGeom.StartPoint = pLine != null ? new Point(Math.Round(pLine.Point.X - visibleRect.X), Math.Round(pLine.Point.Y)) : new Point(Math.Round(origSubpath.StartPoint.X - visibleRect.X), Math.Round(origSubpath.StartPoint.Y));
-                                                    subGeom.Segments.Add(new LineSegment { Point = nonExtPoint });
-                                                }
-                                                else
-                                                {
-                                                    subGeom.StartPoint = nonExtPoint;
-                                                }
+                                                subGeom.StartPoint = pLine != null ? new Point(Math.Round(pLine.Point.X - visibleRect.X), Math.Round(pLine.Point.Y)) : new Point(Math.Round(origSubpath.StartPoint.X - visibleRect.X), Math.Round(origSubpath.StartPoint.Y));
+                                                subGeom.Segments.Add(new LineSegment { Point = nonExtPoint });
                                             }
                                             else
                                             {
